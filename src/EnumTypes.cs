@@ -165,7 +165,11 @@ namespace Visor
 		/// <summary>
 		///  Counters 
 		/// </summary>
-		Compteur
+		Compteur,
+		/// <summary>
+		///  Valeur numérique ou liste de valeurs séparées par des virgules
+		/// </summary>
+		Valeur
 	}	
 
 	/// <summary>

@@ -260,7 +260,7 @@ namespace Visor
             // The dump goes to the folder the user picked and is then moved into the installation
             // directory so the zip contains it. Single quotes in the path are doubled to keep the
             // T-SQL string literal intact.
-            if (!database.RequeteBase("BACKUP DATABASE [PROEM_ACCESS] TO  DISK = N'" + backupfile.Replace("'", "''") + "' WITH NOFORMAT, NOINIT,  NAME = N'Backup', SKIP, NOREWIND, NOUNLOAD,  STATS = 10"))
+            if (!database.RequeteBase("BACKUP DATABASE [" + Properties.Resources.NomBaseSQL + "] TO  DISK = N'" + backupfile.Replace("'", "''") + "' WITH NOFORMAT, NOINIT,  NAME = N'Backup', SKIP, NOREWIND, NOUNLOAD,  STATS = 10"))
             {
                 database.Close();
                 return false;

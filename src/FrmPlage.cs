@@ -562,6 +562,35 @@ namespace Visor
             }
         }
 
+        /// <summary>
+        /// Créneaux du tableau, une chaîne par ligne (même format que ucPlages.GetCreneaux) ;
+        /// les créneaux d'une ligne sont triés par heure de début, quelle que soit leur colonne.
+        /// </summary>
+        private string[] GetCreneaux()
+        {
+            string[] creneaux = new string[9];
+
+            for (int i = 0; i < 9; i++)
+            {
+                System.Collections.Generic.List<string> ligne = new System.Collections.Generic.List<string>();
+
+                for (int j = 0; j < FrmPlage.MAX_CRENEAUX; j++)
+                {
+                    string creneau = this.GetCreneau(i, j);
+                    if (creneau != "")
+                    {
+                        ligne.Add(creneau);
+                    }
+                }
+
+                // "mmHH" : l'heure passe avant les minutes pour comparer
+                ligne.Sort(delegate(string a, string b) { return string.CompareOrdinal(a.Substring(2, 2) + a.Substring(0, 2), b.Substring(2, 2) + b.Substring(0, 2)); });
+                creneaux[i] = string.Concat(ligne.ToArray());
+            }
+
+            return creneaux;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && this.components != null)

@@ -19,6 +19,7 @@ namespace Visor {
 
             // Get the fieldinfo
             FieldInfo fieldInfo = thisType.GetField("toolStrip1", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (fieldInfo == null) { this.ShowInTaskbar = true; return; } // Mono : pas de champ toolStrip1, barre d'origine conservée
 
             // Get the toolstrip
             ToolStrip toolStrip = (ToolStrip)fieldInfo.GetValue(this);

@@ -73,6 +73,19 @@ namespace Visor
 					// Re-emitting the parsed number normalises it, e.g. " 0042" becomes "42".
 					Texte = valeur.ToString();
 					return true;
+				case TypesSaisie.Valeur:
+					// Liste de nombres séparés par des virgules, normalisée, ex. " 12, 34" devient "12,34".
+					string[] valeurs = txtSaisie.Text.Split(',');
+					for (int i = 0; i < valeurs.Length; i++)
+					{
+						if (!long.TryParse(valeurs[i], out valeur))
+						{
+							return false;
+						}
+						valeurs[i] = valeur.ToString();
+					}
+					Texte = string.Join(",", valeurs);
+					return true;
 				case TypesSaisie.MotDePasse:
 				case TypesSaisie.Texte:
 					Texte = txtSaisie.Text;

@@ -24,6 +24,15 @@ namespace Visor
         public string[] ChampsAdd;
         public string Identifiants;
 
+        /// <summary>
+        /// Présences d'un utilisateur ; elles prennent les valeurs du mode APB du lecteur de passage
+        /// (0 inconnue, 1 entré, 2 sorti) auquel elles sont comparées.
+        /// </summary>
+        public static class Presences
+        {
+            public const APB Inconnue = APB.Neutre;
+        }
+
         public Utilisateur(int index)
         {
             Index = index;

@@ -8,6 +8,16 @@ namespace Visor {
 	public class Identifiant
 	{
 		/// <summary>
+		/// Statuts d'un identifiant (valeur de la colonne Statut)
+		/// </summary>
+		public enum Statuts
+		{
+			EnService = 0,
+			Suspendu = 1,
+			Vol = 2
+		}
+
+		/// <summary>
 		/// Translated once, when the class is first used.
 		/// </summary>
 		public static string strSuspendu = Langues.GetTraduction("strSuspendu");
@@ -217,6 +227,28 @@ namespace Visor {
 
 	public class Evenement
 	{
+		/// <summary>
+		/// Natures d'évènements utilisées par le traitement des évènements reçus des centrales
+		/// </summary>
+		public enum Natures
+		{
+			/// <summary>
+			/// Passage accepté : mouvement et présence du porteur
+			/// </summary>
+			PresentationATS = 10,
+			/// <summary>
+			/// Début de la plage des évènements d'état des lecteurs (40 à 48)
+			/// </summary>
+			FinRegleTempoPassage1 = 40,
+			FinParcours3 = 48,
+			/// <summary>
+			/// Début des évènements système ; 70 et 71 sont les changements d'état des automatismes
+			/// (70 = actif)
+			/// </summary>
+			enteteACK = 70,
+			entete = 71
+		}
+
 		public DateTime Date;
 		public int IdLecteur;
 		public int Nature;

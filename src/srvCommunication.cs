@@ -701,7 +701,7 @@ namespace Visor
                     // Each central gets its own copy of the lines, so one transfer consuming its
                     // list does not affect the others.
                     c.Firmware = new List<string>(lstFirmware);
-                    c.MajFirmware = mode == 0 ? Centrale.TypeMaj.Lite : Centrale.TypeMaj.Full;
+                    c.MajFirmware = mode == 0 ? Centrale.TypeMaj.Normale : Centrale.TypeMaj.Forcee;
                 }
             }
             return true;
@@ -722,7 +722,7 @@ namespace Visor
                     {
                         c.Firmware = new List<string>(lstFirmware);
                         c.ListeModules = new List<int>(m.ListeModules);
-                        c.MajFirmware = mode == 0 ? Centrale.TypeMaj.Lite : Centrale.TypeMaj.Full;
+                        c.MajFirmware = mode == 0 ? Centrale.TypeMaj.Normale : Centrale.TypeMaj.Forcee;
                     }
                 }
             }

@@ -189,7 +189,7 @@ namespace Visor
 				case Lecteur.Etat.OuvertureMaintenue:
 					return Langues.GetTraduction("strOuvertureMaintenue");
 				case Lecteur.Etat.FermetureMaitenue:
-					return Langues.GetTraduction("strFermetureMaitenue");
+					return Langues.GetTraduction("strFermetureMaintenue");
 			}
 			return "";
 		}

@@ -26,7 +26,7 @@ namespace Visor.UserControls {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ucMois));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.lblMois1 = new System.Windows.Forms.Label();
-            this.lstMois1 = new Visor.UserControls.ucDataGridView();
+            this.lstMois1 = new Visor.ucDataGridView();
             this.Lundi = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Visor.Tests
+{
+    public class BaseDeDonneesTests
+    {
+        public BaseDeDonneesTests()
+        {
+            Dossier.InstallationAccess();
+        }
+
+        [Fact]
+        public void LaBaseDesInstallationsSOuvreEtUnFichierAbsentNon()
+        {
+            var db = new mdlDatabase(Parametres.CheminBaseInstallations);
+            Assert.True(db.Open);
+            db.Close();
+
+            string absent = Path.Combine(Dossier.Preparer(), "Absent.accdb");
+            var dbAbsente = new mdlDatabase(DataBaseTypes.Access, absent, "", "", 0, false, false);
+            Assert.False(dbAbsente.Open);
+            Assert.False(File.Exists(absent));
+        }
+
+        [Fact]
+        public void UneInsertionParametreeSeRelit()
+        {
+            var db = new mdlDatabase();
+            Assert.True(db.RequeteBase("INSERT INTO Raccourcis (Libelle, Type, Parametre1, Parametre2) VALUES (?,?,?,?)", "Porte d'entrée", 3, "12", ""));
+            db.Requete("SELECT Libelle, Type FROM Raccourcis WHERE Libelle = ?", "Porte d'entrée");
+            Assert.True(db.Read());
+            Assert.Equal("Porte d'entrée", db.GetString("Libelle"));
+            Assert.Equal(3, db.GetInt("Type"));
+            db.Close();
+        }
+
+        [Fact]
+        public void LesComptesEtLesIndexSontDesEntiers()
+        {
+            var db = new mdlDatabase();
+            int avant = db.GetNbRecords("SELECT COUNT(*) FROM Gestionnaires");
+            Assert.True(avant >= 1);
+            Assert.True(db.GetIndex("Gestionnaires", "IdGestionnaire") >= 1);
+            db.Close();
+
+            Assert.Equal(1, Parametres.GetIndex("EssaiIndex"));
+            Parametres.IncIndex("EssaiIndex", 4);
+            Assert.Equal(5, Parametres.GetIndex("EssaiIndex"));
+        }
+
+        [Fact]
+        public void UneDateEcriteSeRetrouveParLesLitterauxDOutils()
+        {
+            var db = new mdlDatabase();
+            var date = new DateTime(2026, 3, 14, 15, 9, 26);
+            Assert.True(db.RequeteBase("INSERT INTO Evenements (DateEvenement, Nature) VALUES (?,?)", date, 1));
+
+            db.Requete("SELECT DateEvenement FROM Evenements WHERE DateEvenement >= " + Outils.GetDateTime(date.AddMinutes(-1)) + " AND DateEvenement < " + Outils.GetDateTime(date.AddMinutes(1)));
+            Assert.True(db.Read());
+            Assert.Equal(date, db.GetDate("DateEvenement"));
+
+            db.Requete("SELECT DateEvenement FROM Evenements WHERE DateEvenement > " + Outils.GetDateTime(date.AddSeconds(1)));
+            Assert.False(db.Read());
+            db.Close();
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+
+namespace Visor.Tests
+{
+    /// <summary>
+    /// Dossier de travail des tests : une copie des bases que la construction fabrique,
+    /// choisie comme dossier courant avant le premier accès à Parametres.
+    /// </summary>
+    static class Dossier
+    {
+        static readonly object verrou = new object();
+        static string chemin;
+
+        public static string Preparer()
+        {
+            lock (verrou)
+            {
+                if (chemin != null) return chemin;
+                string source = Path.GetDirectoryName(typeof(Dossier).Assembly.Location);
+                chemin = Path.Combine(Path.GetTempPath(), "visor-tests-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(chemin);
+                foreach (string nom in new[] { "Installations.accdb", "TemplateIns.accdb", "TemplateIns.sql", "Template.accdb" })
+                    File.Copy(Path.Combine(source, nom), Path.Combine(chemin, nom));
+                Environment.CurrentDirectory = chemin;
+                return chemin;
+            }
+        }
+
+        /// <summary>
+        /// Ouvre une installation Access neuve, copie du modèle, comme installation courante
+        /// </summary>
+        public static void InstallationAccess()
+        {
+            string dossier = Preparer();
+            string nom = "Ins" + Guid.NewGuid().ToString("N") + ".accdb";
+            File.Copy(Path.Combine(dossier, "TemplateIns.accdb"), Path.Combine(dossier, nom));
+            CurrentInstallation.Installation = new Installation(1, "Essai", false, false, dossier, dossier + "\\" + nom, dossier, null, 0, "", "");
+        }
+    }
+}
