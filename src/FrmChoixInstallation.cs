@@ -493,7 +493,7 @@ namespace Visor
 
                 System.Diagnostics.Process p = new System.Diagnostics.Process();
                 p.StartInfo.FileName = Parametres.CurrentDirectory + "\\7z.exe";
-                p.StartInfo.Arguments = "a \"" + fichierZip + "\" \"" + repertoire;
+                p.StartInfo.Arguments = "a \"" + fichierZip + "\" \"" + repertoire + "\"";
                 p.StartInfo.CreateNoWindow = true;
                 p.StartInfo.UseShellExecute = false;
                 p.Start();

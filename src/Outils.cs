@@ -130,8 +130,8 @@ namespace Visor
             // Keeps the image's own encoded format, not a re-encoding.
             image.Save(memstr, image.RawFormat);
             Byte[] data = memstr.ToArray();
-            // Each byte is mapped through the system's default code page.
-            return Encoding.Default.GetString(data, 0, data.Length);
+            // Each byte is mapped to one character (Latin-1), so every byte comes back.
+            return Encoding.GetEncoding(28591).GetString(data, 0, data.Length);
 
         }
 

@@ -285,10 +285,8 @@ namespace Visor
         {
             try
             {
-                // The stored value goes through ToString and the system's default ANSI code page
-                // to get back to bytes, so the image only round-trips if it was written the same
-                // way.
-                Byte[] img = Encoding.Default.GetBytes(Res[param].ToString());
+                // The stored value goes back to bytes through Latin-1, as Outils.GetImage wrote it.
+                Byte[] img = Encoding.GetEncoding(28591).GetBytes(Res[param].ToString());
 
                 if (img.Length > 0)
                 {

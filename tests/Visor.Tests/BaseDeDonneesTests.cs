@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using Xunit;
 
@@ -64,6 +65,23 @@ namespace Visor.Tests
             db.Requete("SELECT DateEvenement FROM Evenements WHERE DateEvenement > " + Outils.GetDateTime(date.AddSeconds(1)));
             Assert.False(db.Read());
             db.Close();
+        }
+
+        [Fact]
+        public void UneImageEnregistreeSeRelitOctetPourOctet()
+        {
+            var image = new Bitmap(9, 7);
+            image.SetPixel(3, 2, Color.FromArgb(200, 130, 140));
+            var installation = new Installation("Image", Dossier.Preparer(), image);
+            installation.Save();
+
+            var db = new mdlDatabase(Parametres.CheminBaseInstallations);
+            db.Requete("SELECT ImageInstallation FROM Installations WHERE IdInstallation = ?", installation.Index);
+            Assert.True(db.Read());
+            var relue = (Bitmap)db.GetImage("ImageInstallation");
+            db.Close();
+            Assert.Equal(9, relue.Width);
+            Assert.Equal(Color.FromArgb(200, 130, 140).ToArgb(), relue.GetPixel(3, 2).ToArgb());
         }
     }
 }
