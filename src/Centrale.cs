@@ -1846,7 +1846,8 @@ namespace Visor
 
         /// <summary>
         /// Reads the 64-byte counter zone, which holds 2 bytes per counter, located by the
-        /// counter's 1-based Index. Only counters whose value changed are reported.
+        /// counter's 1-based IndexCompteurCentrale, as the writes do. Only counters whose value
+        /// changed are reported.
         /// </summary>
         private void LectureCompteur()
         {
@@ -1859,7 +1860,7 @@ namespace Visor
 
                 foreach (Compteur compteur in Compteurs)
                 {
-                    valCompteur = Outils.GetInt16(DataReponse.Substring((compteur.Index - 1) * 4, 4));
+                    valCompteur = Outils.GetInt16(DataReponse.Substring((compteur.IndexCompteurCentrale - 1) * 4, 4));
                     if (valCompteur != compteur.Valeur)
                     {
                         compteur.Valeur = valCompteur;
