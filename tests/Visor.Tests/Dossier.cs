@@ -35,7 +35,7 @@ namespace Visor.Tests
             string dossier = Preparer();
             string nom = "Ins" + Guid.NewGuid().ToString("N") + ".accdb";
             File.Copy(Path.Combine(dossier, "TemplateIns.accdb"), Path.Combine(dossier, nom));
-            CurrentInstallation.Installation = new Installation(1, "Essai", false, false, dossier, dossier + "\\" + nom, dossier, null, 0, "", "");
+            CurrentInstallation.Installation = new Installation(1, "Essai", false, false, dossier, dossier + "\\" + nom, dossier + "\\", null, 0, "", "");
         }
     }
 }
