@@ -513,9 +513,9 @@ namespace Visor
             names += column.HeaderText.Replace("Date", "DateEvent");
           }
         }
-        // The table name is the file name without ".accdb", e.g. "Export.accdb" gives table
-        // "Export".
-        string table = Path.GetFileName(fileName).Replace(".accdb", "");
+        // The table name is the file name without ".accdb", spaces as underscores, e.g.
+        // "Export 1.accdb" gives table "Export_1".
+        string table = Path.GetFileName(fileName).Replace(".accdb", "").Replace(" ", "_");
         // The drop is sent without a message because the table may not exist yet.
         db.RequeteBaseSansMessage("DROP Table " + table);
         if (db.RequeteBase("CREATE TABLE " + table + "(" + cols + ")"))
@@ -568,8 +568,8 @@ namespace Visor
         xmlWriter.WriteStartElement(Path.GetFileName(fileName).Replace(" ", "_"));
         foreach (DataGridViewRow row in Rows)
         {
-          // The row element name is its one-based index.
-          xmlWriter.WriteStartElement((row.Index + 1).ToString());
+          // The row element name is "Ligne" plus its one-based index (an XML name cannot start with a digit).
+          xmlWriter.WriteStartElement("Ligne" + (row.Index + 1));
           foreach (DataGridViewCell cell in row.Cells)
           {
             if (cell.Visible)

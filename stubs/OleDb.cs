@@ -317,39 +317,51 @@ namespace System.Data.OleDb
         }
     }
 
+    /// <summary>
+    /// Les lignes sont lues d'un coup : aucune instruction SQLite ne reste ouverte, et un lecteur
+    /// laissé ouvert n'empêche pas les écritures qui suivent, comme avec le moteur Access.
+    /// </summary>
     class OleDbDataReader
     {
-        OleDbConnection connexion;
-        SqliteCommand commande;
-        SqliteDataReader lecteur;
+        List<string> noms = new List<string>();
+        List<object[]> lignes = new List<object[]>();
+        int position = -1;
 
         internal OleDbDataReader(OleDbConnection connexion, SqliteCommand commande, SqliteDataReader lecteur)
         {
-            this.connexion = connexion;
-            this.commande = commande;
-            this.lecteur = lecteur;
-        }
-
-        public bool Read()
-        {
             try
             {
-                return lecteur != null && lecteur.Read();
+                if (lecteur == null) return;
+                for (int i = 0; i < lecteur.FieldCount; i++) noms.Add(lecteur.GetName(i));
+                while (lecteur.Read())
+                {
+                    object[] valeurs = new object[noms.Count];
+                    for (int i = 0; i < valeurs.Length; i++) valeurs[i] = connexion.Valeur(lecteur, i);
+                    lignes.Add(valeurs);
+                }
             }
             catch (Exception e)
             {
                 throw new OleDbException(e.Message, e);
             }
+            finally
+            {
+                if (lecteur != null) lecteur.Close();
+                if (commande != null) commande.Dispose();
+            }
+        }
+
+        public bool Read()
+        {
+            return ++position < lignes.Count;
         }
 
         public void Close()
         {
-            if (lecteur != null) lecteur.Close();
-            if (commande != null) commande.Dispose();
-            lecteur = null;
+            position = lignes.Count;
         }
 
-        public object this[int i] { get { return connexion.Valeur(lecteur, i); } }
+        public object this[int i] { get { return lignes[position][i]; } }
 
         /// <summary>
         /// Le nom de colonne ne tient pas compte de la casse ; la première colonne de ce nom l'emporte.
@@ -358,8 +370,8 @@ namespace System.Data.OleDb
         {
             get
             {
-                for (int i = 0; i < lecteur.FieldCount; i++)
-                    if (string.Equals(lecteur.GetName(i), nom, StringComparison.OrdinalIgnoreCase)) return this[i];
+                for (int i = 0; i < noms.Count; i++)
+                    if (string.Equals(noms[i], nom, StringComparison.OrdinalIgnoreCase)) return this[i];
                 throw new IndexOutOfRangeException(nom);
             }
         }
