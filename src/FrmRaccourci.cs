@@ -82,9 +82,9 @@ namespace Visor
                 case Raccourci.Type.OuvrirFenetre:
                     {
                         this.Raccourci.Parametre1 = this.cboFenetre.SelectedIndex.ToString();
-                        // Window 11 is the only one that takes a plan. Parametre2 then holds the
+                        // Window 13 is the only one that takes a plan. Parametre2 then holds the
                         // plan id, or "0" when none is chosen.
-                        this.Raccourci.Parametre2 = (this.cboFenetre.SelectedIndex == 11) ? this.GetIndexPlan() : "";
+                        this.Raccourci.Parametre2 = (this.cboFenetre.SelectedIndex == 13) ? this.GetIndexPlan() : "";
                         break;
                     }
                 case Raccourci.Type.Creer:
@@ -253,8 +253,8 @@ namespace Visor
         }
         private void cboFenetre_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.lblPlan.Visible = (this.cboFenetre.SelectedIndex == 11);
-            this.cboPlan.Visible = (this.cboFenetre.SelectedIndex == 11);
+            this.lblPlan.Visible = (this.cboFenetre.SelectedIndex == 13);
+            this.cboPlan.Visible = (this.cboFenetre.SelectedIndex == 13);
         }
         private void cboResultatsRequete_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -383,7 +383,7 @@ namespace Visor
                         case Raccourci.Type.OuvrirFenetre:
                             {
                                 this.cboFenetre.SelectedIndex = GetIndex(this.Raccourci.Parametre1);
-                                if (this.cboFenetre.SelectedIndex == 11)
+                                if (this.cboFenetre.SelectedIndex == 13)
                                 {
                                     GetIndexCombo(this.Raccourci.Parametre2, this.cboPlan);
                                 }
