@@ -48,7 +48,7 @@ namespace Visor
             {
                 // Fermer tous les fenetres qui on le mode plein ecran
                 foreach (Form f in mdiParent.MdiChildren)
-                    if (f.GetType().BaseType.Name == typeof(FormPerso).Name && ((FormPerso)f).PleinEcran)
+                    if (f is FormPerso && ((FormPerso)f).PleinEcran)
                         f.Close();
 
                 MdiParent = mdiParent;
