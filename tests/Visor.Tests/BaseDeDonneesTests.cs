@@ -52,6 +52,17 @@ namespace Visor.Tests
         }
 
         [Fact]
+        public void UneConnexionEcritApresLesEcrituresDUneAutre()
+        {
+            var db = new mdlDatabase();
+            Assert.True(db.RequeteBase("INSERT INTO ProfilsGestionnaires (Libelle) VALUES (?)", "Accueil"));
+            int idProfil = db.GetIndex("ProfilsGestionnaires", "IdProfil");
+            Parametres.IncIndex("ProfilsGestionnaires");
+            Assert.True(db.RequeteBase("INSERT INTO DroitsProfilsGestionnaires (IdProfil,TypeDroit,Droit) VALUES (?,?,?)", idProfil, "FrmGroupes", 2));
+            db.Close();
+        }
+
+        [Fact]
         public void UneDateEcriteSeRetrouveParLesLitterauxDOutils()
         {
             var db = new mdlDatabase();
