@@ -1,0 +1,176 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Visor.Tests
+{
+    /// <summary>
+    /// Travaux du matériel menés par les fiches du programme (centrale, module de portes, compteur), la remise à
+    /// zéro de l'anti-passback et les ordres d'un poste distant, contre la centrale simulée.
+    /// </summary>
+    public class MaterielTests : IDisposable
+    {
+        readonly CentraleSimulee simulee = new CentraleSimulee();
+        readonly srvCommunication serveur = new srvCommunication();
+
+        public MaterielTests()
+        {
+            Dossier.InstallationAccess();
+            typeof(srvCommunication).GetField("Arret", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            TypeEvenements.Chargement();
+            Lecteurs.Liste.Clear();
+        }
+
+        public void Dispose()
+        {
+            serveur.ArretCommunication();
+            simulee.Dispose();
+            Thread.Sleep(300);
+            srvCommunication.lstCentrales.Clear();
+            srvCommunication.lstOperations.Clear();
+        }
+
+        static T Champ<T>(object objet, string nom)
+        {
+            return (T)objet.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objet);
+        }
+
+        static void Clic(object fenetre, string gestionnaire)
+        {
+            fenetre.GetType().GetMethod(gestionnaire, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, null });
+        }
+
+        static int Valeur(string requete, params object[] valeurs)
+        {
+            var db = new mdlDatabase();
+            db.Requete(requete, valeurs);
+            int valeur = db.Read() ? db.GetInt("N") : -1;
+            db.Close();
+            return valeur;
+        }
+
+        /// <summary>
+        /// Une centrale sur la centrale simulée, créée par sa fiche sous le noeud du site alors que la communication
+        /// tourne déjà (comme la première centrale proposée par la fenêtre principale) ; rend son noeud une fois
+        /// la centrale connectée et configurée
+        /// </summary>
+        TreeNode CreationCentrale()
+        {
+            serveur.ChargementCentrales();
+            var site = new TreeNode("Site");
+            var fiche = new FrmCentrale(null, site);
+            Champ<TextBox>(fiche, "txtAdresseIP").Text = "127.0.0.1";
+            Champ<TextBox>(fiche, "txtPort").Text = simulee.Port.ToString();
+            Clic(fiche, "btnOK_Click");             // le premier OK montre l'onglet des portes
+            Clic(fiche, "tabControl1_Selected");
+            Clic(fiche, "btnOK_Click");
+            Assert.Equal(1, site.Nodes.Count);
+            Centrale centrale = srvCommunication.lstCentrales[0];
+            Assert.True(CentraleSimulee.Attendre(() => centrale.Statut == Centrale.Statuts.Nominale && !centrale.BesoinMAJ), "statut " + centrale.Statut);
+            return site.Nodes[0];
+        }
+
+        [Fact]
+        public void UneCentraleCreeeParSaFicheEstDansLArbreEtRecoitSaConfiguration()
+        {
+            TreeNode noeud = CreationCentrale();
+            Assert.Equal(2, noeud.Nodes["LecteursCentrale"].Nodes.Count);
+            Assert.Equal(2, Lecteurs.Liste.Count);
+            Assert.Contains("maj=1", simulee.Controle("etat"));
+            Assert.Equal(2, Valeur("SELECT COUNT(*) AS N FROM Portes WHERE IdCentrale = ?", (int)noeud.Tag));
+        }
+
+        [Fact]
+        public void UnModuleDePortesCreeParSaFicheEstDeclareALaCentrale()
+        {
+            TreeNode noeud = CreationCentrale();
+            var fiche = new FrmModulePortes(null, noeud.Nodes["ModulesPortes"]);
+            Champ<NumericUpDown>(fiche, "numSerie").Value = 0x1234;
+            Clic(fiche, "btnOK_Click");             // le premier OK montre l'onglet des portes
+            Clic(fiche, "tabControl1_Selected");
+            Clic(fiche, "btnOK_Click");
+            Assert.Equal(4, noeud.Nodes["ModulesPortes"].Nodes[0].Nodes.Count);
+            Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("flash 16 2") == "3412"));      // module en position 1
+            Assert.Equal("01", simulee.Controle("flash 7 1"));                                          // la centrale a des modules
+
+            // Même numéro de série sur la même centrale : refusé par la fiche, rien n'est écrit
+            fiche = new FrmModulePortes(null, noeud.Nodes["ModulesPortes"]);
+            Champ<NumericUpDown>(fiche, "numSerie").Value = 0x1234;
+            Assert.False((bool)typeof(FrmModulePortes).GetMethod("VerifieSaisie", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fiche, null));
+        }
+
+        [Fact]
+        public void UnCompteurCreePuisModifieParSaFicheArriveALaCentrale()
+        {
+            TreeNode noeud = CreationCentrale();
+            var fiche = new FrmCompteur(null, noeud.Nodes["Compteurs"]);
+            Champ<NumericUpDown>(fiche, "numValeur").Value = 42;
+            Clic(fiche, "btnOK_Click");
+            Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("eeprom 64 2") == "2A00"));
+
+            fiche = new FrmCompteur(noeud.Nodes["Compteurs"].Nodes[0], noeud.Nodes["Compteurs"]);
+            Assert.Equal(42, (int)Champ<NumericUpDown>(fiche, "numValeur").Value);
+            Champ<NumericUpDown>(fiche, "numValeur").Value = 7;
+            Clic(fiche, "btnOK_Click");
+            Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("eeprom 64 2") == "0700"));
+            Assert.Equal(7, Valeur("SELECT Valeur AS N FROM Compteurs"));
+        }
+
+        [Fact]
+        public void LePassageDUnUtilisateurQuiRemetAZeroLAntiPassbackBasculeTousLesUtilisateurs()
+        {
+            var db = new mdlDatabase();
+            db.RequeteBase("INSERT INTO Centrales (Libelle,AdresseIP,PortIP) VALUES (?,?,?)", "Simulée", "127.0.0.1", simulee.Port);
+            int idCentrale = db.GetIndex("Centrales", "IdCentrale");
+            db.RequeteBase("INSERT INTO Lecteurs (Libelle,IdCentrale,PositionCentrale,LecteurMemeComportement,APB) VALUES (?,?,?,?,?)", "Entrée", idCentrale, 1, 1, (int)APB.Entrée);
+            db.RequeteBase("INSERT INTO Utilisateurs (IdUtilisateur,Nom,Prenom,RazAPB,FlagRazAPB) VALUES (?,?,?,?,?)", 1, "Garde", "Paul", 1, 1);
+            db.RequeteBase("INSERT INTO Utilisateurs (IdUtilisateur,Nom,Prenom,FlagRazAPB,Presence) VALUES (?,?,?,?,?)", 2, "Martin", "Luc", 1, (int)APB.Entrée);
+            db.Close();
+            Lecteurs.Chargement();
+            serveur.ChargementCentrales();
+            Centrale centrale = srvCommunication.lstCentrales[0];
+            Assert.True(CentraleSimulee.Attendre(() => centrale.Statut == Centrale.Statuts.Nominale && !centrale.BesoinMAJ));
+            Assert.Equal("01", simulee.Controle("flash 193509 1"));         // utilisateur 2, octet FlagRazAPB
+
+            simulee.Controle("evt 10 1 99 1");
+            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT FlagRazAPB AS N FROM Utilisateurs WHERE IdUtilisateur = 2") == 2));
+            Assert.Equal(0, Valeur("SELECT Presence AS N FROM Utilisateurs WHERE IdUtilisateur = 2"));
+            Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("flash 193509 1") == "02"));
+        }
+
+        [Fact]
+        public void LesOrdresDUnPosteDistantPassentParLeServeurEtLeServeurLeurRendLesCompteurs()
+        {
+            // Une base « SQL Server » neuve, partagée par le serveur et le poste distant
+            string serveurSql = "SRV-MAT-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Environment.SetEnvironmentVariable("VISOR_SQLSERVER_DIR", Path.Combine(Dossier.Preparer(), "sqlserver"));
+            var maitre = new mdlDatabase(DataBaseTypes.SQLServer, serveurSql, "", "", 0, true, false);
+            Assert.True(maitre.RequeteBase("RESTORE DATABASE [" + Properties.Resources.NomBaseSQL + "] FROM DISK = N'" + Path.Combine(Dossier.Preparer(), "TemplateIns.sql") + "' WITH FILE = 1"));
+            maitre.Close();
+            CurrentInstallation.Installation = new Installation(1, "Serveur", false, true, Dossier.Preparer(), serveurSql, Dossier.Preparer() + "\\", null, 0, "", "");
+
+            var db = new mdlDatabase();
+            db.RequeteBase("INSERT INTO Centrales (Libelle,AdresseIP,PortIP) VALUES (?,?,?)", "Simulée", "127.0.0.1", simulee.Port);
+            int idCentrale = db.GetIndex("Centrales", "IdCentrale");
+            db.RequeteBase("INSERT INTO Lecteurs (Libelle,IdCentrale,PositionCentrale,LecteurMemeComportement) VALUES (?,?,?,?)", "Quai", idCentrale, 2, 2);
+            int idLecteur = db.GetIndex("Lecteurs", "IdLecteur");
+            db.RequeteBase("INSERT INTO Compteurs (IdCompteurCentrale,IdCentrale,Libelle,Valeur) VALUES (?,?,?,?)", 1, idCentrale, "Parking", 5);
+            db.Close();
+            Lecteurs.Chargement();
+            serveur.ChargementCentrales();
+            Assert.True(CentraleSimulee.Attendre(() => srvCommunication.lstCentrales[0].Statut == Centrale.Statuts.Nominale));
+
+            // Le serveur rend aux postes la valeur relue dans la centrale (0 au lieu de 5)
+            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT COUNT(*) AS N FROM OrdresServeur WHERE Ordre = 0 AND Valeur = 0") == 1));
+
+            // Ouverture demandée par un poste distant (Lecteurs.Ouverture sur IsDistante) : la centrale ouvre
+            db = new mdlDatabase();
+            db.CommandeServeur(0, idLecteur);
+            db.Close();
+            Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("etat").Contains("ouvertures=[2]")));
+        }
+    }
+}
