@@ -52,6 +52,8 @@ namespace Visor
             this.ucActionsContraires.Updated += UpdateControls;
 
             this.ChargementAutomatisme();
+            // Les limites valent aussi pour un automatisme chargé
+            this.UpdateControls();
 
             // The form name carries the rule index, so a new rule is always named
             // "FrmAutomatisme0" while the dialog is open.

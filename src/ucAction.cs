@@ -50,7 +50,9 @@ namespace Visor
                     // Tempo 1 interdit le groupe (cf. srvCommunication.TraitementActionsAutomatismes)
                     return Langues.GetTraduction("strGroupe") + " " + Groupe.GetLibelle(this.IndexRessource) + " " + Langues.GetTraduction(this.Tempo == 1 ? "strInterdire" : "strAutoriser");
                 case TypesAction.Lecteur:
-                    return Langues.GetTraduction("strLecteur") + " " + this.GetLecteur() + " (" + (this.Tempo + 1) + ")";
+                    // Libellé du choix de FrmAction (cboParamLecteur), Tempo étant son rang
+                    string commande = new System.ComponentModel.ComponentResourceManager(typeof(FrmAction)).GetString("cboParamLecteur.Items" + (this.Tempo > 0 ? this.Tempo.ToString() : ""));
+                    return Langues.GetTraduction("strLecteur") + " " + this.GetLecteur() + " " + commande;
                 case TypesAction.Compteur:
                     string[] cles = { "strIncrémenter", "strDécrémenter", "strRaz" };
                     return Langues.GetTraduction("strCompteur") + " " + this.GetCompteur() + " " + ((this.Tempo >= 0 && this.Tempo < 3) ? Langues.GetTraduction(cles[this.Tempo]) : "");
