@@ -69,8 +69,8 @@ namespace Visor
             try
             {
                 // The label is the file name with ".png" removed, and the index is 0 until the
-                // database assigns one.
-                return new ImagePlan(0, Image.FromFile(filename), Path.GetFileName(filename).Replace(".png", ""));
+                // database assigns one. GDI+ under Mono does not take backslash separators.
+                return new ImagePlan(0, Image.FromFile(filename.Replace('\\', Path.DirectorySeparatorChar)), Path.GetFileName(filename).Replace(".png", ""));
             }
             catch
             {

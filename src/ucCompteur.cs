@@ -1,5 +1,7 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace Visor
 {
@@ -23,6 +25,31 @@ namespace Visor
                 CouleurTexte = FrmEditionSynoptique.CompteurDefaut.CouleurTexte;
                 UpdateEtat(0);
             }
+            // En visualisation, la valeur peut être changée depuis le plan
+            if (!ModeEdition && Droits.IsTotalControl("FrmSynoptique"))
+            {
+                ContextMenuStrip = new ContextMenuStrip();
+                ContextMenuStrip.Items.Add(Langues.GetTraduction("strValeurCompteur"), null, new EventHandler(MenuValeur_Click));
+            }
+        }
+
+        private void MenuValeur_Click(object sender, EventArgs e)
+        {
+            FrmSaisie frm = new FrmSaisie(TypesSaisie.Compteur, Texte, Valeur.ToString(), true);
+            if (frm.ShowDialog() == DialogResult.OK)
+                ModificationValeur(frm.Valeur);
+        }
+
+        /// <summary>
+        /// Enregistre la valeur et l'envoie à la centrale du compteur ; le chemin local ne prévient
+        /// pas le synoptique, l'élément se met donc à jour lui-même
+        /// </summary>
+        public void ModificationValeur(int valeur)
+        {
+            mdlDatabase db = new mdlDatabase();
+            db.UpdateCompteur(IndexElement, valeur);
+            db.Close();
+            UpdateEtat(valeur);
         }
 
         public ucCompteur() : base(0, 0, Langues.GetTraduction("strCompteur"), "Compteur", false)

@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Visor.Tests
+{
+    /// <summary>
+    /// Synoptique : édition des plans (FrmEditionSynoptique, FrmPlan, ucPlan) puis visualisation en direct
+    /// (FrmSynoptique) contre la centrale simulée, par les fenêtres et classes du programme, sans boîte modale.
+    /// </summary>
+    public class SynoptiqueTests
+    {
+        public SynoptiqueTests()
+        {
+            Dossier.InstallationAccess();
+            // Les images importées au premier chargement : les icônes copiées à côté des tests
+            string icones = Path.Combine(Path.GetDirectoryName(typeof(SynoptiqueTests).Assembly.Location), "Icons");
+            Directory.CreateDirectory(Path.Combine(Dossier.Preparer(), "Icons"));
+            foreach (string fichier in Directory.GetFiles(icones))
+                File.Copy(fichier, Path.Combine(Dossier.Preparer(), "Icons", Path.GetFileName(fichier)), true);
+            ImagesPlans.Liste.Clear();
+            // Session de l'administrateur : droits complets sur le synoptique
+            var session = new FrmSession();
+            ComboBox gestionnaires = Champ<ComboBox>(session, "cboGestionnaire");
+            gestionnaires.SelectedIndex = gestionnaires.FindStringExact("Administrateur");
+            Champ<TextBox>(session, "txtMdp").Text = "admin";
+            Appelle(session, "btnOK_Click", null, EventArgs.Empty);
+        }
+
+        static T Champ<T>(object objet, string nom)
+        {
+            for (Type t = objet.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo champ = t.GetField(nom, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (champ != null) return (T)champ.GetValue(objet);
+            }
+            throw new MissingFieldException(nom);
+        }
+
+        static object Appelle(object objet, string nom, params object[] parametres)
+        {
+            for (Type t = objet.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo methode = t.GetMethod(nom, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (methode != null) return methode.Invoke(objet, parametres);
+            }
+            throw new MissingMethodException(nom);
+        }
+
+        /// <summary>
+        /// FrmPlan d'un nouveau plan sans sa boîte de choix de fichier : l'image est celle que le dialogue aurait chargée
+        /// </summary>
+        static FrmPlan FichePlan(ucPlan plan, string libelle, Image image)
+        {
+            var fiche = new FrmPlan(new ucPlan(-1, "", null, true));
+            fiche.Plan = plan;
+            Champ<PictureBox>(fiche, "picPlan").Image = image;
+            Champ<TextBox>(fiche, "txtLibelle").Text = libelle;
+            return fiche;
+        }
+
+        /// <summary>
+        /// Glisser-déposer de la première ligne de la liste du type choisi (0 lecteurs, 1 automatismes, 2 compteurs,
+        /// 3 plans) au point du plan donné, avec les données que prépare l'éditeur
+        /// </summary>
+        static void Depose(FrmEditionSynoptique editeur, ucPlan plan, int type, Point point)
+        {
+            Champ<ComboBox>(editeur, "cboElements").SelectedIndex = type;
+            Champ<DataGridView>(editeur, "lstElements").Rows[0].Selected = true;
+            var param = new DragDropParam((int)Appelle(editeur, "GetIdElement"), (string)Appelle(editeur, "GetTypeElement"), (string)Appelle(editeur, "GetLibelle"), (int)Appelle(editeur, "GetRowIndex"));
+            Point ecran = plan.PointToScreen(point);
+            Appelle(plan, "ucPlan_DragDrop", plan, new DragEventArgs(new DataObject(param), 0, ecran.X, ecran.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
+        static int Valeur(string requete, params object[] valeurs)
+        {
+            var db = new mdlDatabase();
+            db.Requete(requete, valeurs);
+            int valeur = db.Read() ? db.GetInt("N") : -1;
+            db.Close();
+            return valeur;
+        }
+
+        [Fact]
+        public void UnPlanConstruitSeRouvreAvecSesElementsDeplacesEtSesImagesParDefaut()
+        {
+            var db = new mdlDatabase();
+            db.RequeteBase("INSERT INTO Lecteurs (Libelle,IdCentrale,PositionCentrale) VALUES (?,?,?)", "Entrée", 1, 1);
+            db.RequeteBase("INSERT INTO Compteurs (IdCompteurCentrale,IdCentrale,Libelle,Valeur) VALUES (?,?,?,?)", 1, 1, "Parking", 7);
+            db.Close();
+
+            using (var editeur = new FrmEditionSynoptique())
+            {
+                editeur.Show();
+                // Le premier chargement importe les icônes : les aspects par défaut les reprennent
+                Assert.Equal("ModeAuto", FrmEditionSynoptique.LecteurDefaut.Normal.Libelle);
+                Assert.Equal("AutoON", FrmEditionSynoptique.AutomatismeDefaut.AutoON.Libelle);
+
+                var plan = new ucPlan(0, "", null, true);
+                FrmPlan fiche = FichePlan(plan, "RDC", new Bitmap(400, 300));
+                Appelle(fiche, "btnOK_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, fiche.DialogResult);
+                Appelle(editeur, "AjoutePlan", plan);
+                Appelle(editeur, "SelectionPlan", plan);
+
+                Depose(editeur, plan, 0, new Point(40, 50));
+                Depose(editeur, plan, 2, new Point(200, 120));
+                // Un élément posé quitte la liste
+                Assert.Equal(0, Champ<DataGridView>(editeur, "lstElements").Rows.Count);
+                Assert.Equal(2, plan.ListeElements.Count);
+                ucElement lecteur = plan.ListeElements[0];
+                Assert.Equal("ModeAuto", lecteur.Image1.Libelle);
+                // Déplacé puis renommé dans la grille : enregistré à la fermeture
+                lecteur.Location = new Point(lecteur.Left + 30, lecteur.Top);
+                lecteur.Texte = "Porte d'entrée";
+                editeur.Close();
+            }
+
+            using (var editeur = new FrmEditionSynoptique())
+            {
+                ucPlan plan = Champ<List<ucPlan>>(editeur, "ListePlans")[0];
+                Assert.Equal("RDC", plan.Libelle);
+                ucElement lecteur = plan.ListeElements.Find(e => e.Name == "Lecteur");
+                Assert.Equal(new Point(70, 50), new Point(lecteur.X, lecteur.Y));
+                Assert.Equal("Porte d'entrée", lecteur.Texte);
+                Assert.Equal("Parking : 7", Champ<Label>(plan.ListeElements.Find(e => e.Name == "Compteur"), "lblTexte").Text);
+
+                // Recherche d'un élément, puis suppression par le menu du plan
+                var recherche = new FrmRechercheElement(Champ<List<ucPlan>>(editeur, "ListePlans"));
+                Champ<TextBox>(recherche, "txtElement").Text = "entrée";
+                Appelle(recherche, "btnRechercher_Click", null, EventArgs.Empty);
+                plan.SelectionElement(recherche.SelectedItem);
+                Assert.Same(lecteur, Champ<PropertyGrid>(editeur, "propertyGrid1").SelectedObject);
+                Appelle(plan, "MenuSupprimer_Click", null, EventArgs.Empty);
+                Assert.Equal(0, Valeur("SELECT COUNT(*) AS N FROM ElementsPlans WHERE Type = 'Lecteur' AND IdPlan > 0"));
+            }
+        }
+
+        [Fact]
+        public void UnLecteurChangeDEtatEnDirectEtLesCommandesDuPlanArriventALaCentrale()
+        {
+            using (var simulee = new CentraleSimulee())
+            {
+                var serveur = new srvCommunication();
+                typeof(srvCommunication).GetField("Arret", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+                TypeEvenements.Chargement();
+                var db = new mdlDatabase();
+                db.RequeteBase("INSERT INTO Centrales (Libelle,AdresseIP,PortIP) VALUES (?,?,?)", "Simulée", "127.0.0.1", simulee.Port);
+                int idCentrale = db.GetIndex("Centrales", "IdCentrale");
+                db.RequeteBase("INSERT INTO Lecteurs (Libelle,IdCentrale,PositionCentrale,LecteurMemeComportement) VALUES (?,?,?,?)", "Entrée", idCentrale, 1, 1);
+                int idLecteur = db.GetIndex("Lecteurs", "IdLecteur");
+                db.RequeteBase("INSERT INTO Compteurs (IdCompteurCentrale,IdCentrale,Libelle,Valeur) VALUES (?,?,?,?)", 2, idCentrale, "Parking", 0);
+                int idCompteur = db.GetIndex("Compteurs", "IdCompteur");
+                db.RequeteBase("INSERT INTO Plans (Libelle,IdImage) VALUES (?,?)", "RDC", 0);
+                int idPlan = db.GetIndex("Plans", "IdPlan");
+                db.RequeteBase("INSERT INTO Plans (Libelle,IdImage) VALUES (?,?)", "Étage", 0);
+                int idEtage = db.GetIndex("Plans", "IdPlan");
+                foreach (object[] e in new[] { new object[] { "Lecteur", idLecteur }, new object[] { "Compteur", idCompteur }, new object[] { "Plan", idEtage } })
+                    db.RequeteBase("INSERT INTO ElementsPlans (IdPlan,Type,IndexElement,Libelle,Police,TaillePolice,LargeurImage,HauteurImage) VALUES (?,?,?,?,?,?,?,?)", idPlan, e[0], e[1], e[0], "DejaVu Sans", 8, 32, 32);
+                db.Close();
+                Lecteurs.Liste.Clear();
+                Lecteurs.Chargement();
+                serveur.ChargementCentrales();
+                try
+                {
+                    Centrale centrale = srvCommunication.lstCentrales[0];
+                    Assert.True(CentraleSimulee.Attendre(() => centrale.Statut == Centrale.Statuts.Nominale && !centrale.BesoinMAJ));
+
+                    // Ouverture sur le plan RDC, comme un raccourci vers ce plan
+                    using (var synoptique = new FrmSynoptique(idPlan))
+                    {
+                        synoptique.Show();
+                        List<ucPlan> plans = Champ<List<ucPlan>>(synoptique, "ListePlans");
+                        ucPlan rdc = plans.Find(p => p.Index == idPlan);
+                        Assert.True(rdc.Visible);
+                        var lecteur = (ucLecteur)rdc.ListeElements.Find(e => e.Name == "Lecteur");
+                        Assert.Equal(Langues.GetTraduction("strNormal"), lecteur.GetEtat());
+
+                        simulee.Controle("evt 40 1 0");
+                        Assert.True(CentraleSimulee.Attendre(() => { Application.DoEvents(); return lecteur.GetEtat() == Langues.GetTraduction("strEffraction"); }));
+
+                        // Commandes : ouverture de la porte du lecteur, valeur du compteur
+                        Appelle(lecteur, "MenuOuverture_Click", null, EventArgs.Empty);
+                        Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("etat").Contains("ouvertures=[1]")));
+                        var compteur = (ucCompteur)rdc.ListeElements.Find(e => e.Name == "Compteur");
+                        compteur.ModificationValeur(300);
+                        Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("eeprom 66 2") == "2C01"));
+                        Assert.Equal("300", compteur.GetEtat());
+
+                        // Le lien vers l'autre plan l'affiche
+                        rdc.ListeElements.Find(e => e.Name == "Plan").GetType().GetMethod("ucRaccourciPlan_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(rdc.ListeElements.Find(e => e.Name == "Plan"), new object[] { null, EventArgs.Empty });
+                        Assert.True(plans.Find(p => p.Index == idEtage).Visible);
+                        Assert.False(rdc.Visible);
+                        synoptique.Close();
+                    }
+                }
+                finally
+                {
+                    serveur.ArretCommunication();
+                    Thread.Sleep(300);
+                    srvCommunication.lstCentrales.Clear();
+                    srvCommunication.lstOperations.Clear();
+                    CurrentInstallation.ErreurDongle = false;
+                }
+            }
+        }
+    }
+}
