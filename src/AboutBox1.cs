@@ -22,7 +22,7 @@ namespace Visor
 
             Text = Properties.Resources.Nom;
             lblNom.Text = Properties.Resources.Nom;
-            lblVersion.Text = Langues.GetTraduction("strVersion") + " " + Application.ProductVersion;
+            lblVersion.Text = Langues.GetTraduction("strVersion") + " " + typeof(AboutBox1).Assembly.GetName().Version;
             lnkSite.Text = Properties.Resources.WebSite;
         }
 

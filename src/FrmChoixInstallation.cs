@@ -493,7 +493,8 @@ namespace Visor
 
                 System.Diagnostics.Process p = new System.Diagnostics.Process();
                 p.StartInfo.FileName = Parametres.CurrentDirectory + "\\7z.exe";
-                p.StartInfo.Arguments = "a \"" + fichierZip + "\" \"" + repertoire + "\"";
+                // The folder's closing backslash is dropped: before the closing quote it would escape it
+                p.StartInfo.Arguments = "a \"" + fichierZip + "\" \"" + repertoire.TrimEnd('\\') + "\"";
                 p.StartInfo.CreateNoWindow = true;
                 p.StartInfo.UseShellExecute = false;
                 p.Start();
@@ -591,7 +592,7 @@ namespace Visor
 
             // The root folder's name becomes the installation name, so RepSauvegardes\Temp\Site1
             // gives "Site1".
-            String nominstallation = repertoireinst.Replace(Parametres.RepSauvegardes + "\\Temp\\", "");
+            String nominstallation = Path.GetFileName(repertoireinst);
 
             // On supprime l'installation existante si présente
             if (!SuppressionInstallation(nominstallation))

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -14,7 +16,7 @@ namespace Visor
         /// <summary>
         /// Langues des ressources ; la valeur enregistrée est la position dans cette liste
         /// </summary>
-        private static readonly CultureInfo[] Cultures = { new CultureInfo("fr-FR") };
+        private static readonly CultureInfo[] Cultures = ChargementCultures();
 
         private System.ComponentModel.IContainer components = null;
         private Label lblLangue;
@@ -30,6 +32,30 @@ namespace Visor
             foreach (CultureInfo culture in Cultures)
                 lstLangues.Items.Add(culture.NativeName);
             lstLangues.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Langue des ressources neutres (LangueDefaut), puis celle de chaque assembly satellite
+        /// posée à côté du programme, par ordre de nom
+        /// </summary>
+        private static CultureInfo[] ChargementCultures()
+        {
+            List<CultureInfo> cultures = new List<CultureInfo> { CultureInfo.CreateSpecificCulture(Properties.Resources.LangueDefaut) };
+            string[] dossiers = Directory.GetDirectories(AppDomain.CurrentDomain.BaseDirectory);
+            Array.Sort(dossiers, StringComparer.Ordinal);
+            foreach (string dossier in dossiers)
+            {
+                if (!File.Exists(Path.Combine(dossier, typeof(FrmChoixLangue).Assembly.GetName().Name + ".resources.dll")))
+                    continue;
+                try
+                {
+                    CultureInfo culture = CultureInfo.CreateSpecificCulture(Path.GetFileName(dossier));
+                    if (!cultures.Exists(c => c.Name == culture.Name))
+                        cultures.Add(culture);
+                }
+                catch (CultureNotFoundException) { }
+            }
+            return cultures.ToArray();
         }
 
         /// <summary>

@@ -141,14 +141,14 @@ namespace Visor
             ChoixEmplacementBaseSQLServer();
         }
 
-        private string GetFichierSQL1()
+        internal static string GetFichierSQL1()
         {
             // The default path targets the first SQL Server instance folder under Program Files.
             // The .mdf and .ldf share the base name from NomBaseSQL.
             return Environment.GetEnvironmentVariable("ProgramFiles") + @"\Microsoft SQL Server\MSSQL.1\MSSQL\DATA\" + Properties.Resources.NomBaseSQL + ".mdf";
         }
 
-        private string GetFichierSQL2()
+        internal static string GetFichierSQL2()
         {
             return Environment.GetEnvironmentVariable("ProgramFiles") + @"\Microsoft SQL Server\MSSQL.1\MSSQL\DATA\" + Properties.Resources.NomBaseSQL + ".ldf";
         }
@@ -210,26 +210,29 @@ namespace Visor
                 txtChemin.Text = d.SelectedPath;
         }
 
-        private bool CreationBaseAccess()
+        /// <summary>
+        /// Base Access de l'installation dans le dossier chemin ; sert aussi à l'assistant
+        /// </summary>
+        internal static bool CreationBaseAccess(Installation installation, string chemin)
         {
             // An existing .accdb in the chosen folder is adopted as the site database, and no new
             // copy is made.
-            if (TestPresenceInstallation(false))
+            if (TestPresenceInstallation(installation, chemin, false))
                 return true;
 
             try
             {
                 // The site gets its own subfolder named after the label. For example, "C:\Sites"
                 // and "North" give C:\Sites\North\North.accdb and C:\Sites\North\Img\.
-                Installation.CheminInstallation = txtChemin.Text + @"\" + txtLibelle.Text + @"\";
-                Installation.CheminBase = Installation.CheminInstallation + txtLibelle.Text + ".accdb";
-                Installation.CheminImages = Installation.CheminInstallation + @"Img\";
+                installation.CheminInstallation = chemin + @"\" + installation.Libelle + @"\";
+                installation.CheminBase = installation.CheminInstallation + installation.Libelle + ".accdb";
+                installation.CheminImages = installation.CheminInstallation + @"Img\";
 
-                Directory.CreateDirectory(Installation.CheminInstallation);
-                Directory.CreateDirectory(Installation.CheminImages);
+                Directory.CreateDirectory(installation.CheminInstallation);
+                Directory.CreateDirectory(installation.CheminImages);
 
                 // Copie de la base par défaut
-                File.Copy(Parametres.CheminBaseDefaut, Installation.CheminBase);
+                File.Copy(Parametres.CheminBaseDefaut, installation.CheminBase);
                 return true;
             }
             catch (Exception ex)
@@ -239,9 +242,9 @@ namespace Visor
             }
         }
 
-        private bool TestConnexionServer()
+        private static bool TestConnexionServer(Installation installation, string serveur)
         {
-            mdlDatabase db = new mdlDatabase(DataBaseTypes.SQLServer, txtChemin.Text, Installation.Login, Installation.Password, Installation.Authentification, true, true);
+            mdlDatabase db = new mdlDatabase(DataBaseTypes.SQLServer, serveur, installation.Login, installation.Password, installation.Authentification, true, true);
             if (db.Open)
             {
                 db.Close();
@@ -251,23 +254,23 @@ namespace Visor
             return false;
         }
 
-        private bool TestPresenceInstallation(bool afficheErreur)
+        private static bool TestPresenceInstallation(Installation installation, string chemin, bool afficheErreur)
         {
-            if (typeInstallation == DataBaseTypes.Access)
+            if (!installation.SqlServer)
             {
                 try
                 {
                     // Une base .accdb est-elle présente ?
-                    string[] files = Directory.GetFiles(txtChemin.Text, "*.accdb");
+                    string[] files = Directory.GetFiles(chemin, "*.accdb");
                     // Only the first .accdb found is used when the folder holds several. An
                     // unreadable or missing folder counts as "not present".
                     if (files.Count() > 0)
                     {
                         // Unlike in creation, the chosen folder itself becomes the installation
                         // folder, and no subfolder named after the label is added.
-                        Installation.CheminInstallation = @txtChemin.Text + @"\";
-                        Installation.CheminBase = files[0];
-                        Installation.CheminImages = Installation.CheminInstallation + @"Img\";
+                        installation.CheminInstallation = chemin + @"\";
+                        installation.CheminBase = files[0];
+                        installation.CheminImages = installation.CheminInstallation + @"Img\";
 
                         return true;
                     }
@@ -282,7 +285,7 @@ namespace Visor
             }
             else
             {
-                mdlDatabase db = new mdlDatabase(DataBaseTypes.SQLServer, txtChemin.Text, Installation.Login, Installation.Password, Installation.Authentification, false, afficheErreur);
+                mdlDatabase db = new mdlDatabase(DataBaseTypes.SQLServer, chemin, installation.Login, installation.Password, installation.Authentification, false, afficheErreur);
 
                 // Teste si la base est présente
                 if (db.Open)
@@ -295,36 +298,40 @@ namespace Visor
             }
         }
 
-        private bool CreationBaseSQLServer()
+        /// <summary>
+        /// Base SQL Server de l'installation sur le serveur, restaurée depuis TemplateIns.sql
+        /// (fichiers .mdf et .ldf fichierSQL1 et fichierSQL2) ; sert aussi à l'assistant
+        /// </summary>
+        internal static bool CreationBaseSQLServer(Installation installation, string serveur, string fichierSQL1, string fichierSQL2, IWin32Window fenetre)
         {
-            Installation.CheminBase = txtChemin.Text;
-            Installation.CheminInstallation = Parametres.RepInstallations + @"\" + txtLibelle.Text + @"\";
-            Installation.CheminImages = Installation.CheminInstallation + @"Img\";
-            Installation.SqlServer = true;
+            installation.CheminBase = serveur;
+            installation.CheminInstallation = Parametres.RepInstallations + @"\" + installation.Libelle + @"\";
+            installation.CheminImages = installation.CheminInstallation + @"Img\";
+            installation.SqlServer = true;
 
-            if(!TestConnexionServer())
+            if(!TestConnexionServer(installation, serveur))
                 return false; 
                 
             // For a remote server nothing is created or restored locally. The database must
             // already exist there, and its absence is reported to the user.
-            if(Installation.Distante)
-                return TestPresenceInstallation(true);
+            if(installation.Distante)
+                return TestPresenceInstallation(installation, serveur, true);
 
             // The local folders are created before the presence test, so an existing SQL Server
             // database still gets its image folder.
-            Directory.CreateDirectory(Installation.CheminInstallation);
-            Directory.CreateDirectory(Installation.CheminImages);
+            Directory.CreateDirectory(installation.CheminInstallation);
+            Directory.CreateDirectory(installation.CheminImages);
             
             // An existing database on the server is reused as is, so it is never overwritten by
             // the template.
-            if (TestPresenceInstallation(false))
+            if (TestPresenceInstallation(installation, serveur, false))
                 return true;
 
             MessageBox.Show(Langues.GetTraduction("strChoixEmplementCommun"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
             
             FolderBrowserDialog d = new FolderBrowserDialog();
             d.SelectedPath = Parametres.CurrentDirectory;
-            if (d.ShowDialog(this) != DialogResult.OK)
+            if (d.ShowDialog(fenetre) != DialogResult.OK)
                 return false;
 
             string sql = d.SelectedPath + @"\TemplateIns.sql";
@@ -343,7 +350,7 @@ namespace Visor
             }
 
             // Restaure le fichier TemplateIns.sql pour créer la base SQL
-            mdlDatabase db = new mdlDatabase(DataBaseTypes.SQLServer, txtChemin.Text, Installation.Login, Installation.Password, Installation.Authentification, true, true);
+            mdlDatabase db = new mdlDatabase(DataBaseTypes.SQLServer, serveur, installation.Login, installation.Password, installation.Authentification, true, true);
             try
             {
                 // The dialog's two logical file names must match those stored in the
@@ -352,8 +359,8 @@ namespace Visor
                 // paths.
                 return db.RequeteBase(
                 "RESTORE DATABASE [" + Properties.Resources.NomBaseSQL + "] FROM  DISK = N'" + EchappeSql(sql) + 
-                "' WITH  FILE = 1,  MOVE N'TemplateInsSQL_dat' TO N'" + EchappeSql(btnConfigurationAvancee.Checked ? txtFichierSQL1.Text : GetFichierSQL1()) +
-                "',  MOVE N'TemplateInsSQL_log' TO N'" + EchappeSql(btnConfigurationAvancee.Checked ? txtFichierSQL2.Text : GetFichierSQL2()) +
+                "' WITH  FILE = 1,  MOVE N'TemplateInsSQL_dat' TO N'" + EchappeSql(fichierSQL1) +
+                "',  MOVE N'TemplateInsSQL_log' TO N'" + EchappeSql(fichierSQL2) +
                 "',  NOUNLOAD,  STATS = 10");
             }
             catch
@@ -391,10 +398,10 @@ namespace Visor
             {
                 if (typeInstallation == DataBaseTypes.Access)
                 {
-                    if (!CreationBaseAccess())
+                    if (!CreationBaseAccess(Installation, txtChemin.Text))
                         return;
                 }
-                else if (!CreationBaseSQLServer())
+                else if (!CreationBaseSQLServer(Installation, txtChemin.Text, btnConfigurationAvancee.Checked ? txtFichierSQL1.Text : GetFichierSQL1(), btnConfigurationAvancee.Checked ? txtFichierSQL2.Text : GetFichierSQL2(), this))
                     return;
             }
 
@@ -465,7 +472,7 @@ namespace Visor
             Installation.Login = cboAuthentification.SelectedIndex == 0 ? "" : txtLogin.Text;
             Installation.Password = cboAuthentification.SelectedIndex == 0 ? "" : txtMotDePasse.Text;
 
-            if (!TestConnexionServer())
+            if (!TestConnexionServer(Installation, txtChemin.Text))
                 return;
 
             // Restaure la base de données

@@ -30,14 +30,10 @@ namespace Visor
         {
             Gestionnaire gestionnaire = CurrentInstallation.Gestionnaire;
 
-            if (txtAncienMdp.Text != gestionnaire.Mdp)
+            ucTextBox erreur = ChampErrone();
+            if (erreur != null)
             {
-                Erreur(txtAncienMdp);
-                return;
-            }
-            if (txtNouveauMdp.Text != txtConfirmerMdp.Text)
-            {
-                Erreur(txtNouveauMdp);
+                Erreur(erreur);
                 return;
             }
 
@@ -50,6 +46,19 @@ namespace Visor
             gestionnaire.Mdp = txtNouveauMdp.Text;
             gestionnaire.DoitChangerMdp = false;
             DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Champ à corriger : l'ancien mot de passe s'il est faux, le nouveau si la confirmation
+        /// diffère ; null si la saisie est bonne
+        /// </summary>
+        private ucTextBox ChampErrone()
+        {
+            if (txtAncienMdp.Text != CurrentInstallation.Gestionnaire.Mdp)
+                return txtAncienMdp;
+            if (txtNouveauMdp.Text != txtConfirmerMdp.Text)
+                return txtNouveauMdp;
+            return null;
         }
 
         private void Erreur(ucTextBox champ)

@@ -46,24 +46,11 @@ namespace Visor
             if (gestionnaire == null)
                 return;
 
-            string mdp = txtMdp.Text;
+            string refus = Controle(gestionnaire, txtMdp.Text);
             txtMdp.Text = "";
-
-            // Comparaison exacte avec le mot de passe enregistré, comme pour l'administrateur
-            if (mdp != gestionnaire.Mdp)
+            if (refus != null)
             {
-                Refus("strErreurMotDePasse");
-                return;
-            }
-            if (gestionnaire.Interdit)
-            {
-                Refus("strGestionnaireInterdit");
-                return;
-            }
-            // Le 1er janvier 2000 marque une validité sans limite (FrmGestionnaire)
-            if (gestionnaire.Debut.Date != new DateTime(2000, 1, 1) && (DateTime.Today < gestionnaire.Debut.Date || DateTime.Today > gestionnaire.Fin.Date))
-            {
-                Refus("strGestionnaireHorsValidite");
+                Refus(refus);
                 return;
             }
 
@@ -79,6 +66,22 @@ namespace Visor
 
             Droits.Chargement();
             DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Clé (dans langue) du message qui refuse la session, null si le gestionnaire peut l'ouvrir
+        /// </summary>
+        internal static string Controle(Gestionnaire gestionnaire, string mdp)
+        {
+            // Comparaison exacte avec le mot de passe enregistré, comme pour l'administrateur
+            if (mdp != gestionnaire.Mdp)
+                return "strErreurMotDePasse";
+            if (gestionnaire.Interdit)
+                return "strGestionnaireInterdit";
+            // Le 1er janvier 2000 marque une validité sans limite (FrmGestionnaire)
+            if (gestionnaire.Debut.Date != new DateTime(2000, 1, 1) && (DateTime.Today < gestionnaire.Debut.Date || DateTime.Today > gestionnaire.Fin.Date))
+                return "strGestionnaireHorsValidite";
+            return null;
         }
 
         private void Refus(string message)

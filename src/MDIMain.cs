@@ -375,7 +375,7 @@ namespace Visor
     /// </summary>
     private void treeConfigurationSite_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
     {
-      Point pointMouse = Cursor.Position;
+      Point pointMouse = e.Location;
 
       if (pointMouse.X < e.Node.Bounds.Left || pointMouse.X > e.Node.Bounds.Right)
         return;
@@ -905,7 +905,7 @@ namespace Visor
       btnParametrageEvenements.Visible = Droits.IsAutorized("FrmTypesEvenements");
       btnQuitter.Enabled = Droits.IsAutorized("FermetureLogiciel");
       btnModifierMdp.Visible = CurrentInstallation.Gestionnaire.DroitChangerMdp;
-      lblGestionnaire.Text = CurrentInstallation.Gestionnaire.Nom + CurrentInstallation.Gestionnaire.Prenom;
+      lblGestionnaire.Text = CurrentInstallation.Gestionnaire.ToString();
       // NotifyIcon.Text is limited to 63 characters on .NET Framework, so the window title must
       // stay within that length.
       notifyIcon1.Text = Text;
