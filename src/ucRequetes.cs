@@ -66,6 +66,7 @@ namespace Visor
             colonne.Name = nom;
             colonne.HeaderText = entete;
             colonne.ReadOnly = true;
+            colonne.Visible = (nom.IndexOf("_") != -1);
             lstResultats.Columns.Add(colonne);
         }
 
@@ -190,6 +191,7 @@ namespace Visor
                     k++;
                 }
             }
+            lstResultats.AutoResizeColumns();
             RequeteExecutee = requete;
             lblNbLignes.Text = lstResultats.RowCount + " lignes";
             Cursor = Cursors.Default;
