@@ -71,7 +71,7 @@ namespace Visor
         private void AjouteLigne(Evenement evenement)
         {
             ListViewItem item = new ListViewItem(new string[] { evenement.Date.ToString("G"), TypeEvenements.GetLibelle(evenement.Nature), evenement.LibelleLecteur, (evenement.Nom + " " + evenement.Prenom).Trim() });
-            item.BackColor = TypeEvenements.GetCouleur(evenement.Nature);
+            item.ForeColor = TypeEvenements.GetCouleur(evenement.Nature);
             lstEvenements.Items.Insert(0, item);
             if (lstEvenements.Items.Count > MaxEvenements)
                 lstEvenements.Items.RemoveAt(MaxEvenements);

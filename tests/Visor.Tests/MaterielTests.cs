@@ -172,5 +172,32 @@ namespace Visor.Tests
             db.Close();
             Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("etat").Contains("ouvertures=[2]")));
         }
+
+        [Fact]
+        public void LesCodesSitesEnregistresParLeurFenetreArriventALaCentrale()
+        {
+            TreeNode noeud = CreationCentrale();
+            var fenetre = new FrmCodesSiteDistributeur(true, (int)noeud.Tag);
+            Champ<ListBox>(fenetre, "lstCodes").Items.Add(0x1234);
+            Clic(fenetre, "btnOK_Click");
+            Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("flash 158128 4") == "3412FFFF"));
+        }
+
+        [Fact]
+        public void UnChangementDHeureDuSystemeRemetLesCentralesALHeure()
+        {
+            // Mono ne transmet jamais WM_TIMECHANGE : le message est donné à WndProc de la fenêtre principale, non
+            // construite (sa procédure par défaut, appelée après celle du programme, échoue alors : ignoré)
+            CreationCentrale();
+            Centrale connectee = srvCommunication.lstCentrales[0];
+            var horsLigne = new Centrale(99, "Hors ligne", "127.0.0.1", 1, "", true, "", "", 0, 0);
+            srvCommunication.lstCentrales.Add(horsLigne);
+            var fenetre = (MDIMain)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MDIMain));
+            Record.Exception(() => typeof(MDIMain).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { Message.Create(IntPtr.Zero, 0x1E, IntPtr.Zero, IntPtr.Zero) }));
+            Assert.True(horsLigne.MajHeure);
+            // La centrale connectée reçoit l'heure (op 4) à son prochain cycle et reste nominale
+            Assert.True(CentraleSimulee.Attendre(() => !connectee.MajHeure));
+            Assert.Equal(Centrale.Statuts.Nominale, connectee.Statut);
+        }
     }
 }
