@@ -1,0 +1,169 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Visor.Tests
+{
+    /// <summary>
+    /// Profils gestionnaires et leurs droits, gestionnaires, et une session d'un profil limité, menés
+    /// par les fenêtres du programme (FrmProfil, FrmGestionnaire, FrmSession, MDIMain) sans boîte modale.
+    /// </summary>
+    public class GestionnairesTests
+    {
+        public GestionnairesTests()
+        {
+            Dossier.InstallationAccess();
+        }
+
+        static T Champ<T>(object objet, string nom)
+        {
+            // Les champs privés d'une classe de base (FrmListe) ne se lisent que sur cette classe
+            for (Type type = objet.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo champ = type.GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (champ != null)
+                    return (T)champ.GetValue(objet);
+            }
+            throw new MissingFieldException(nom);
+        }
+
+        static object Appelle(object objet, string nom, params object[] parametres)
+        {
+            return objet.GetType().GetMethod(nom, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objet, parametres);
+        }
+
+        static void Clic(object fenetre, string gestionnaire)
+        {
+            Appelle(fenetre, gestionnaire, null, EventArgs.Empty);
+        }
+
+        static void Session(string nom, string mdp)
+        {
+            var session = new FrmSession();
+            ComboBox gestionnaires = Champ<ComboBox>(session, "cboGestionnaire");
+            gestionnaires.SelectedIndex = gestionnaires.FindStringExact(nom);
+            Champ<TextBox>(session, "txtMdp").Text = mdp;
+            Clic(session, "btnOK_Click");
+            Assert.Equal(DialogResult.OK, session.DialogResult);
+        }
+
+        /// <summary>
+        /// Saisie d'un gestionnaire dans FrmGestionnaire puis OK ; rend le nombre de messages affichés
+        /// </summary>
+        static int SaisieGestionnaire(FrmGestionnaire fiche, string nom, string profil, string mdp, string confirmation)
+        {
+            Champ<TextBox>(fiche, "txtNom").Text = nom;
+            ComboBox profils = Champ<ComboBox>(fiche, "cboProfil");
+            profils.SelectedIndex = profils.FindStringExact(profil);
+            Champ<TextBox>(fiche, "txtMdp").Text = mdp;
+            Champ<TextBox>(fiche, "txtConfirmerMdp").Text = confirmation;
+
+            // Les messages du programme sont fermés dès qu'ils s'ouvrent
+            int messages = 0;
+            using (var minuterie = new Timer { Interval = 100 })
+            {
+                minuterie.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                    {
+                        messages++;
+                        f.DialogResult = DialogResult.OK;
+                    }
+                };
+                minuterie.Start();
+                Clic(fiche, "btnOK_Click");
+            }
+            return messages;
+        }
+
+        [Fact]
+        public void UnProfilLimiteEtSonGestionnaireOuvrentUneSessionQuiSuitSesDroits()
+        {
+            Session("Administrateur", "admin");
+            var main = new MDIMain();
+            try
+            {
+                main.Show();
+
+                // Profil : groupes en lecture seule, plages horaires en contrôle total, gestionnaires en lecture
+                var profil = new FrmProfil(0);
+                Champ<TextBox>(profil, "txtLibelle").Text = "Accueil";
+                DataGridView droits = Champ<DataGridView>(profil, "lstDroits");
+                var niveaux = ((DataGridViewComboBoxColumn)droits.Columns["ColNiveau"]).Items;
+                foreach (DataGridViewRow ligne in droits.Rows)
+                {
+                    Assert.NotEqual(ligne.Cells[0].Value, ligne.Cells[1].Value);
+                    switch ((string)ligne.Cells[0].Value)
+                    {
+                        case "FrmGroupes": case "FrmGestionnaires": ligne.Cells[2].Value = niveaux[2]; break;
+                        case "FrmPlagesHoraires": ligne.Cells[2].Value = niveaux[1]; break;
+                    }
+                }
+                Clic(profil, "btnOK_Click");
+                Assert.Equal(DialogResult.OK, profil.DialogResult);
+
+                // Relu par l'éditeur
+                DataGridView relus = Champ<DataGridView>(new FrmProfil(profil.Profil.Index), "lstDroits");
+                Assert.Equal(niveaux[2], relus.Rows.Cast<DataGridViewRow>().Single(l => (string)l.Cells[0].Value == "FrmGroupes").Cells[2].Value);
+
+                var fiche = new FrmGestionnaire(0);
+                Assert.Equal(0, SaisieGestionnaire(fiche, "Martin", "Accueil", "hall", "hall"));
+                Assert.Equal(DialogResult.OK, fiche.DialogResult);
+                Assert.Equal("Accueil", fiche.Gestionnaire.Profil);
+
+                // Session du gestionnaire : ses droits remplacent ceux de l'administrateur
+                Session("Martin", "hall");
+                Assert.True(Droits.Groupes && Droits.IsReadOnly("FrmGroupes"));
+                Assert.True(Droits.IsTotalControl("FrmPlagesHoraires"));
+                Assert.False(Droits.ConfigurationSite || Droits.Profils || Droits.IsAutorized("FermetureLogiciel"));
+                Appelle(main, "MiseAJourDroits");
+
+                Assert.True(Champ<ToolStripMenuItem>(main, "btnGroupes").Available);
+                Assert.False(Champ<ToolStripMenuItem>(main, "btnJoursFeries").Available);
+                Assert.False(Champ<ToolStripSplitButton>(main, "btnTechnique").Available);
+                Assert.False(Champ<ToolStripMenuItem>(main, "btnProfils").Available);
+                Assert.True(Champ<ToolStripMenuItem>(main, "btnGestionnaires").Available);
+                // Un raccourci de création de groupe est refusé, celui d'une plage accepté
+                Assert.False((bool)Appelle(main, "GetDroitRaccourciCreation", "0"));
+                Assert.True((bool)Appelle(main, "GetDroitRaccourciCreation", "1"));
+
+                // Fenêtres ouvertes depuis la fenêtre principale (une fenêtre plein écran remplace la
+                // précédente) : en lecture, ni ajout ni suppression
+                Func<string, Form> ouvre = bouton => { Clic(main, bouton); return main.MdiChildren.Last(); };
+                Form groupes = Assert.IsType<FrmGroupes>(ouvre("btnGroupes_Click"));
+                Assert.True(Champ<Button>(groupes, "btnModifier").Visible);
+                Assert.False(Champ<Button>(groupes, "btnAjouter").Visible || Champ<Button>(groupes, "btnSupprimer").Visible);
+                Form gestionnaires = Assert.IsType<FrmGestionnaires>(ouvre("btnGestionnaires_Click"));
+                Assert.False(Champ<Button>(gestionnaires, "btnAjouter").Visible || Champ<Button>(gestionnaires, "btnSupprimer").Visible);
+                Assert.True(Champ<Button>(Assert.IsType<FrmPlages>(ouvre("btnPlagesHoraires_Click")), "btnAjouter").Visible);
+                using (var lecture = new FrmGestionnaire(fiche.Gestionnaire.Index))
+                {
+                    lecture.Show();
+                    Assert.False(Champ<Button>(lecture, "btnOK").Visible);
+                }
+            }
+            finally
+            {
+                // Seul un gestionnaire qui a le droit FermetureLogiciel ferme le programme
+                Session("Administrateur", "admin");
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void DesMotsDePasseDifferentsSontRefusesEtRienNEstEnregistre()
+        {
+            Session("Administrateur", "admin");
+            var fiche = new FrmGestionnaire(0);
+            Assert.Equal(1, SaisieGestionnaire(fiche, "Durand", "Administrateur", "secret", "secreT"));
+            Assert.NotEqual(DialogResult.OK, fiche.DialogResult);
+            Assert.Equal("", Champ<TextBox>(fiche, "txtMdp").Text);
+
+            var db = new mdlDatabase();
+            Assert.Equal(0, db.GetNbRecords("SELECT COUNT(*) FROM Gestionnaires WHERE Nom = 'Durand'"));
+            db.Close();
+        }
+    }
+}
