@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Visor.Tests.Prive;
 
 namespace Visor.Tests
 {
@@ -54,16 +55,6 @@ namespace Visor.Tests
             Thread.Sleep(300);
             srvCommunication.lstCentrales.Clear();
             srvCommunication.lstOperations.Clear();
-        }
-
-        static T Champ<T>(object objet, string nom)
-        {
-            return (T)objet.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objet);
-        }
-
-        static object Appelle(object objet, string nom, params object[] parametres)
-        {
-            return objet.GetType().GetMethod(nom, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objet, parametres);
         }
 
         static void Choisir(ComboBox combo, int index)

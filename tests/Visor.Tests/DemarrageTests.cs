@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
+using static Visor.Tests.Prive;
 
 namespace Visor.Tests
 {
@@ -20,17 +21,6 @@ namespace Visor.Tests
         public DemarrageTests()
         {
             Dossier.InstallationAccess();
-        }
-
-        static T Champ<T>(object objet, string nom)
-        {
-            return (T)objet.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objet);
-        }
-
-        static object Appelle(object objet, string nom, params object[] parametres)
-        {
-            Type[] types = Array.ConvertAll(parametres, p => p == null ? typeof(object) : p.GetType());
-            return objet.GetType().GetMethod(nom, BindingFlags.NonPublic | BindingFlags.Instance, null, types, null).Invoke(objet, parametres);
         }
 
         /// <summary>

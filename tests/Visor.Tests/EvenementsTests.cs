@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Mono.Data.Sqlite;
 using Xunit;
+using static Visor.Tests.Prive;
 
 namespace Visor.Tests
 {
@@ -29,16 +30,6 @@ namespace Visor.Tests
             db.RequeteBase("INSERT INTO Centrales (Libelle) VALUES (?)", "Hall");
             IdCentrale = db.GetIndex("Centrales", "IdCentrale");
             db.Close();
-        }
-
-        static T Champ<T>(object objet, string nom)
-        {
-            return (T)objet.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objet);
-        }
-
-        static object Appelle(object objet, string nom, params object[] parametres)
-        {
-            return objet.GetType().GetMethod(nom, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objet, parametres);
         }
 
         static void Clic(object fenetre, string gestionnaire)

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Visor.Tests.Prive;
 
 namespace Visor.Tests
 {
@@ -15,23 +16,6 @@ namespace Visor.Tests
         public GestionnairesTests()
         {
             Dossier.InstallationAccess();
-        }
-
-        static T Champ<T>(object objet, string nom)
-        {
-            // Les champs privés d'une classe de base (FrmListe) ne se lisent que sur cette classe
-            for (Type type = objet.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo champ = type.GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (champ != null)
-                    return (T)champ.GetValue(objet);
-            }
-            throw new MissingFieldException(nom);
-        }
-
-        static object Appelle(object objet, string nom, params object[] parametres)
-        {
-            return objet.GetType().GetMethod(nom, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objet, parametres);
         }
 
         static void Clic(object fenetre, string gestionnaire)

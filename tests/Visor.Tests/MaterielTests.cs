@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Visor.Tests.Prive;
 
 namespace Visor.Tests
 {
@@ -31,11 +32,6 @@ namespace Visor.Tests
             Thread.Sleep(300);
             srvCommunication.lstCentrales.Clear();
             srvCommunication.lstOperations.Clear();
-        }
-
-        static T Champ<T>(object objet, string nom)
-        {
-            return (T)objet.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objet);
         }
 
         static void Clic(object fenetre, string gestionnaire)

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Visor.Tests.Prive;
 
 namespace Visor.Tests
 {
@@ -30,26 +31,6 @@ namespace Visor.Tests
             gestionnaires.SelectedIndex = gestionnaires.FindStringExact("Administrateur");
             Champ<TextBox>(session, "txtMdp").Text = "admin";
             Appelle(session, "btnOK_Click", null, EventArgs.Empty);
-        }
-
-        static T Champ<T>(object objet, string nom)
-        {
-            for (Type t = objet.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo champ = t.GetField(nom, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (champ != null) return (T)champ.GetValue(objet);
-            }
-            throw new MissingFieldException(nom);
-        }
-
-        static object Appelle(object objet, string nom, params object[] parametres)
-        {
-            for (Type t = objet.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo methode = t.GetMethod(nom, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (methode != null) return methode.Invoke(objet, parametres);
-            }
-            throw new MissingMethodException(nom);
         }
 
         /// <summary>

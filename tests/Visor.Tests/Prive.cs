@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using System.Reflection;
+
+namespace Visor.Tests
+{
+    /// <summary>
+    /// Accès des tests aux champs et gestionnaires privés des fenêtres, classes de base comprises
+    /// </summary>
+    static class Prive
+    {
+        const BindingFlags Membres = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
+
+        public static T Champ<T>(object objet, string nom)
+        {
+            for (Type type = objet.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo champ = type.GetField(nom, Membres);
+                if (champ != null) return (T)champ.GetValue(objet);
+            }
+            throw new MissingFieldException(nom);
+        }
+
+        /// <summary>
+        /// Appelle la méthode de ce nom dont les paramètres acceptent les valeurs données
+        /// </summary>
+        public static object Appelle(object objet, string nom, params object[] parametres)
+        {
+            parametres = parametres ?? new object[] { null };
+            for (Type type = objet.GetType(); type != null; type = type.BaseType)
+            {
+                MethodInfo methode = type.GetMethods(Membres).FirstOrDefault(m => m.Name == nom && Acceptent(m.GetParameters(), parametres));
+                if (methode != null) return methode.Invoke(objet, parametres);
+            }
+            throw new MissingMethodException(nom);
+        }
+
+        static bool Acceptent(ParameterInfo[] types, object[] valeurs)
+        {
+            if (types.Length != valeurs.Length) return false;
+            for (int i = 0; i < types.Length; i++)
+                if (valeurs[i] != null && !types[i].ParameterType.IsInstanceOfType(valeurs[i])) return false;
+            return true;
+        }
+    }
+}
