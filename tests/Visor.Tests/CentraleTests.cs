@@ -55,15 +55,6 @@ namespace Visor.Tests
             return centrale;
         }
 
-        static int Valeur(string requete, params object[] valeurs)
-        {
-            var db = new mdlDatabase();
-            db.Requete(requete, valeurs);
-            int valeur = db.Read() ? db.GetInt("N") : -1;
-            db.Close();
-            return valeur;
-        }
-
         public void Dispose()
         {
             // Comme MDIMain à sa fermeture ; les listes statiques sont vidées pour l'essai suivant
@@ -83,7 +74,7 @@ namespace Visor.Tests
             Assert.Equal("021A", simulee.Controle("flash 192 2"));            // lecteur 1 : Wiegand 26 bits
             Assert.Equal("01010200", simulee.Controle("flash 193472 4"));     // utilisateur 1 : groupe 2
             Assert.Equal("87D61200", simulee.Controle("flash 763472 4"));     // badge 1234567
-            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT COUNT(*) AS N FROM Centrales WHERE Entete <> ''") == 1));
+            Assert.True(CentraleSimulee.Attendre(() => Dossier.Valeur("SELECT COUNT(*) AS N FROM Centrales WHERE Entete <> ''") == 1));
         }
 
         [Fact]
@@ -92,10 +83,10 @@ namespace Visor.Tests
             Demarrer();
             simulee.Controle("evt 10 1 1234567 1 2");
             simulee.Controle("evt 40 2 0");
-            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT COUNT(*) AS N FROM Evenements WHERE Nature = 10 AND Identifiant = 1234567 AND IdLecteur = ? AND IdUtilisateur = 1 AND Nom <> ''", idLecteur1) == 1));
-            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT Etat AS N FROM Lecteurs WHERE IdLecteur = ?", idLecteur2) == (int)Lecteur.Etat.Effraction));
-            Assert.Equal((int)APB.Entrée, Valeur("SELECT Presence AS N FROM Utilisateurs WHERE IdUtilisateur = 1"));
-            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT ProchainEvt AS N FROM Centrales") == 2));
+            Assert.True(CentraleSimulee.Attendre(() => Dossier.Valeur("SELECT COUNT(*) AS N FROM Evenements WHERE Nature = 10 AND Identifiant = 1234567 AND IdLecteur = ? AND IdUtilisateur = 1 AND Nom <> ''", idLecteur1) == 1));
+            Assert.True(CentraleSimulee.Attendre(() => Dossier.Valeur("SELECT Etat AS N FROM Lecteurs WHERE IdLecteur = ?", idLecteur2) == (int)Lecteur.Etat.Effraction));
+            Assert.Equal((int)APB.Entrée, Dossier.Valeur("SELECT Presence AS N FROM Utilisateurs WHERE IdUtilisateur = 1"));
+            Assert.True(CentraleSimulee.Attendre(() => Dossier.Valeur("SELECT ProchainEvt AS N FROM Centrales") == 2));
         }
 
         [Fact]
@@ -111,8 +102,8 @@ namespace Visor.Tests
         {
             Centrale centrale = Demarrer();
             // La centrale neuve compte 0 : la valeur 5 de la base est remplacée par la sienne
-            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT Valeur AS N FROM Compteurs") == 0));
-            int idCompteur = Valeur("SELECT IdCompteur AS N FROM Compteurs");
+            Assert.True(CentraleSimulee.Attendre(() => Dossier.Valeur("SELECT Valeur AS N FROM Compteurs") == 0));
+            int idCompteur = Dossier.Valeur("SELECT IdCompteur AS N FROM Compteurs");
             srvCommunication.GestionCompteur(idCentrale, new Compteur(idCompteur, 300, 3), false, true, false);
             Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("eeprom 68 2") == "2C01"));
             Assert.True(CentraleSimulee.Attendre(() => centrale.GetValeurCompteur(idCompteur) == 300));
@@ -177,7 +168,7 @@ namespace Visor.Tests
             Thread.Sleep(200);
             simulee.Controle("evt 10 1 1234567 1 2");
             Thread.Sleep(1500);
-            Assert.Equal(0, Valeur("SELECT COUNT(*) AS N FROM Evenements"));
+            Assert.Equal(0, Dossier.Valeur("SELECT COUNT(*) AS N FROM Evenements"));
         }
     }
 }

@@ -26,10 +26,6 @@ namespace Visor.Tests
         /// <summary>
         /// Clic sur un bouton : son gestionnaire d'évènement, comme le fait la fenêtre
         /// </summary>
-        static void Clic(object fenetre, string gestionnaire)
-        {
-            Appelle(fenetre, gestionnaire, null, EventArgs.Empty);
-        }
 
         /// <summary>
         /// Session de l'administrateur d'une installation neuve, ouverte par FrmSession

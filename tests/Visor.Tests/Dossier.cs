@@ -37,5 +37,17 @@ namespace Visor.Tests
             File.Copy(Path.Combine(dossier, "TemplateIns.accdb"), Path.Combine(dossier, nom));
             CurrentInstallation.Installation = new Installation(1, "Essai", false, false, dossier, dossier + "\\" + nom, dossier + "\\", null, 0, "", "");
         }
+
+        /// <summary>
+        /// La colonne N de la première ligne d'une requête sur l'installation courante, -1 sans ligne
+        /// </summary>
+        public static int Valeur(string requete, params object[] valeurs)
+        {
+            var db = new mdlDatabase();
+            db.Requete(requete, valeurs);
+            int valeur = db.Read() ? db.GetInt("N") : -1;
+            db.Close();
+            return valeur;
+        }
     }
 }

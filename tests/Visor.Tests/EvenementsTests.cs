@@ -32,20 +32,6 @@ namespace Visor.Tests
             db.Close();
         }
 
-        static void Clic(object fenetre, string gestionnaire)
-        {
-            Appelle(fenetre, gestionnaire, null, EventArgs.Empty);
-        }
-
-        static long Valeur(string sql, params object[] valeurs)
-        {
-            var db = new mdlDatabase();
-            db.Requete(sql, valeurs);
-            long n = db.Read() ? db.GetInt("N") : -1;
-            db.Close();
-            return n;
-        }
-
         void Evenement(DateTime date, int nature, long badge, string nom = "")
         {
             var db = new mdlDatabase();
@@ -143,7 +129,7 @@ namespace Visor.Tests
                 Clic(fenetre, "btnOK_Click");
                 Assert.Equal(DialogResult.OK, fenetre.DialogResult);
             }
-            Assert.Equal(1, Valeur("SELECT COUNT(*) AS N FROM TypeEvenements WHERE Numero = 10 AND Libelle = ? AND DelaiPurge = 30 AND AfficherListe = 0", "Entrée"));
+            Assert.Equal(1, Dossier.Valeur("SELECT COUNT(*) AS N FROM TypeEvenements WHERE Numero = 10 AND Libelle = ? AND DelaiPurge = 30 AND AfficherListe = 0", "Entrée"));
             TypeEvenements.Chargement();
             Assert.Equal("Entrée", TypeEvenements.GetLibelle(10));
             Assert.False(TypeEvenements.Liste[10].AfficherListe);

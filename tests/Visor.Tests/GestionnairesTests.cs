@@ -18,11 +18,6 @@ namespace Visor.Tests
             Dossier.InstallationAccess();
         }
 
-        static void Clic(object fenetre, string gestionnaire)
-        {
-            Appelle(fenetre, gestionnaire, null, EventArgs.Empty);
-        }
-
         static void Session(string nom, string mdp)
         {
             var session = new FrmSession();

@@ -34,20 +34,6 @@ namespace Visor.Tests
             srvCommunication.lstOperations.Clear();
         }
 
-        static void Clic(object fenetre, string gestionnaire)
-        {
-            fenetre.GetType().GetMethod(gestionnaire, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, null });
-        }
-
-        static int Valeur(string requete, params object[] valeurs)
-        {
-            var db = new mdlDatabase();
-            db.Requete(requete, valeurs);
-            int valeur = db.Read() ? db.GetInt("N") : -1;
-            db.Close();
-            return valeur;
-        }
-
         /// <summary>
         /// Une centrale sur la centrale simulée, créée par sa fiche sous le noeud du site alors que la communication
         /// tourne déjà (comme la première centrale proposée par la fenêtre principale) ; rend son noeud une fois
@@ -76,7 +62,7 @@ namespace Visor.Tests
             Assert.Equal(2, noeud.Nodes["LecteursCentrale"].Nodes.Count);
             Assert.Equal(2, Lecteurs.Liste.Count);
             Assert.Contains("maj=1", simulee.Controle("etat"));
-            Assert.Equal(2, Valeur("SELECT COUNT(*) AS N FROM Portes WHERE IdCentrale = ?", (int)noeud.Tag));
+            Assert.Equal(2, Dossier.Valeur("SELECT COUNT(*) AS N FROM Portes WHERE IdCentrale = ?", (int)noeud.Tag));
         }
 
         [Fact]
@@ -112,7 +98,7 @@ namespace Visor.Tests
             Champ<NumericUpDown>(fiche, "numValeur").Value = 7;
             Clic(fiche, "btnOK_Click");
             Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("eeprom 64 2") == "0700"));
-            Assert.Equal(7, Valeur("SELECT Valeur AS N FROM Compteurs"));
+            Assert.Equal(7, Dossier.Valeur("SELECT Valeur AS N FROM Compteurs"));
         }
 
         [Fact]
@@ -132,8 +118,8 @@ namespace Visor.Tests
             Assert.Equal("01", simulee.Controle("flash 193509 1"));         // utilisateur 2, octet FlagRazAPB
 
             simulee.Controle("evt 10 1 99 1");
-            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT FlagRazAPB AS N FROM Utilisateurs WHERE IdUtilisateur = 2") == 2));
-            Assert.Equal(0, Valeur("SELECT Presence AS N FROM Utilisateurs WHERE IdUtilisateur = 2"));
+            Assert.True(CentraleSimulee.Attendre(() => Dossier.Valeur("SELECT FlagRazAPB AS N FROM Utilisateurs WHERE IdUtilisateur = 2") == 2));
+            Assert.Equal(0, Dossier.Valeur("SELECT Presence AS N FROM Utilisateurs WHERE IdUtilisateur = 2"));
             Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("flash 193509 1") == "02"));
         }
 
@@ -160,7 +146,7 @@ namespace Visor.Tests
             Assert.True(CentraleSimulee.Attendre(() => srvCommunication.lstCentrales[0].Statut == Centrale.Statuts.Nominale));
 
             // Le serveur rend aux postes la valeur relue dans la centrale (0 au lieu de 5)
-            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT COUNT(*) AS N FROM OrdresServeur WHERE Ordre = 0 AND Valeur = 0") == 1));
+            Assert.True(CentraleSimulee.Attendre(() => Dossier.Valeur("SELECT COUNT(*) AS N FROM OrdresServeur WHERE Ordre = 0 AND Valeur = 0") == 1));
 
             // Ouverture demandée par un poste distant (Lecteurs.Ouverture sur IsDistante) : la centrale ouvre
             db = new mdlDatabase();

@@ -35,6 +35,21 @@ namespace Visor.Tests
             throw new MissingMethodException(nom);
         }
 
+        /// <summary>
+        /// Appelle le gestionnaire d'évènement (sender, e) comme un clic : EventArgs.Empty quand son type l'accepte
+        /// </summary>
+        public static void Clic(object fenetre, string gestionnaire)
+        {
+            for (Type type = fenetre.GetType(); type != null; type = type.BaseType)
+            {
+                MethodInfo methode = type.GetMethods(Membres).FirstOrDefault(m => m.Name == gestionnaire && m.GetParameters().Length == 2);
+                if (methode == null) continue;
+                methode.Invoke(fenetre, new object[] { null, methode.GetParameters()[1].ParameterType.IsInstanceOfType(EventArgs.Empty) ? EventArgs.Empty : null });
+                return;
+            }
+            throw new MissingMethodException(gestionnaire);
+        }
+
         static bool Acceptent(ParameterInfo[] types, object[] valeurs)
         {
             if (types.Length != valeurs.Length) return false;

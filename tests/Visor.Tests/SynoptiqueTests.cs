@@ -58,15 +58,6 @@ namespace Visor.Tests
             Appelle(plan, "ucPlan_DragDrop", plan, new DragEventArgs(new DataObject(param), 0, ecran.X, ecran.Y, DragDropEffects.Copy, DragDropEffects.Copy));
         }
 
-        static int Valeur(string requete, params object[] valeurs)
-        {
-            var db = new mdlDatabase();
-            db.Requete(requete, valeurs);
-            int valeur = db.Read() ? db.GetInt("N") : -1;
-            db.Close();
-            return valeur;
-        }
-
         [Fact]
         public void UnPlanConstruitSeRouvreAvecSesElementsDeplacesEtSesImagesParDefaut()
         {
@@ -118,7 +109,7 @@ namespace Visor.Tests
                 plan.SelectionElement(recherche.SelectedItem);
                 Assert.Same(lecteur, Champ<PropertyGrid>(editeur, "propertyGrid1").SelectedObject);
                 Appelle(plan, "MenuSupprimer_Click", null, EventArgs.Empty);
-                Assert.Equal(0, Valeur("SELECT COUNT(*) AS N FROM ElementsPlans WHERE Type = 'Lecteur' AND IdPlan > 0"));
+                Assert.Equal(0, Dossier.Valeur("SELECT COUNT(*) AS N FROM ElementsPlans WHERE Type = 'Lecteur' AND IdPlan > 0"));
             }
         }
 
