@@ -15,6 +15,7 @@ que FrmAutoDetection recherche et que FrmMatchPort configure.
 
     python3 stubs/adaptateur.py --dossier /tmp/adaptateur [--ip 10.200.0.2/24] [--mac 02:00:00:00:00:01]
                                 [--interface veth-adapt] [--utilisateur admin] [--mot-de-passe …]
+                                [--hote 127.0.0.1] [--port-ftp 21]
 
 Le mot de passe FTP accepté par défaut est le texte que le programme envoie, tel qu'il est écrit dans
 src/FrmAutoDetection.cs.
@@ -95,10 +96,10 @@ def reponse_recherche(mac):
     return bytes(rep)
 
 
-def recherche():
+def recherche(hote):
     s = socket.socket(socket.AF_INET, socket.SOCK_DGRAM)
     s.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
-    s.bind(('', PORT_RECHERCHE))
+    s.bind((hote, PORT_RECHERCHE))
     while True:
         data, exp = s.recvfrom(1500)
         if len(data) >= 4 and data[3] == 0xF6:
@@ -122,6 +123,7 @@ def main():
     p.add_argument('--mac', default='02:00:00:00:00:01', help='MAC écrite dans un fichier neuf')
     p.add_argument('--interface', help='interface dont l\'adresse suit la configuration reçue')
     p.add_argument('--port-ftp', type=int, default=21)
+    p.add_argument('--hote', default='', help='adresse locale où écouter (toutes par défaut)')
     p.add_argument('--utilisateur', default='admin')
     p.add_argument('--mot-de-passe', default='<ftp-password>')
     a = p.parse_args()
@@ -158,9 +160,9 @@ def main():
     auth = DummyAuthorizer()
     auth.add_user(a.utilisateur, a.mot_de_passe, a.dossier, perm='elrw')
     Gestion.authorizer = auth
-    threading.Thread(target=recherche, daemon=True).start()
+    threading.Thread(target=recherche, args=(a.hote,), daemon=True).start()
     logging.basicConfig(level=logging.INFO, format='%(message)s')
-    FTPServer(('', a.port_ftp), Gestion).serve_forever()
+    FTPServer((a.hote, a.port_ftp), Gestion).serve_forever()
 
 
 if __name__ == '__main__':
