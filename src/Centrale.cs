@@ -1522,7 +1522,7 @@ namespace Visor
         /// Positions 1 and 2 give 0. After that, readers are grouped by four: positions 3–6 give 2,
         /// and positions 7–10 give 6.
         /// </summary>
-        private int GetPremierLecteurModule(int position)
+        internal static int GetPremierLecteurModule(int position)
         {
             return position > 2 ? (((position - 3) / 4) * 4) + 2 : 0;
         }

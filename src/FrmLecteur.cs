@@ -157,9 +157,8 @@ namespace Visor
                 SelectionPlage(cboPlage3, db.GetInt("Plage3"));
 
                 // Seul le lecteur principal de sa porte envoie BP, CP et modes à la centrale (Centrale.CreationImage) :
-                // le premier lecteur du module (0 pour la carte, puis 2, 6, 10…) plus LecteurMemeComportement
-                int premier = Position > 2 ? ((Position - 3) / 4) * 4 + 2 : 0;
-                bool principal = db.GetInt("LecteurMemeComportement") + premier == Position;
+                // le premier lecteur du module plus LecteurMemeComportement
+                bool principal = db.GetInt("LecteurMemeComportement") + Centrale.GetPremierLecteurModule(Position) == Position;
                 cboEntreeBP.Enabled = cboPlageBP.Enabled = principal;
                 cboEntreeCP.Enabled = numTempoCP.Enabled = principal;
                 grpModes.Enabled = principal;
