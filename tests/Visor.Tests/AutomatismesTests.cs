@@ -64,15 +64,6 @@ namespace Visor.Tests
                     combo.SelectedItem = item;
         }
 
-        static string Valeur(string requete, params object[] valeurs)
-        {
-            var db = new mdlDatabase();
-            db.Requete(requete, valeurs);
-            string valeur = db.Read() ? db.GetString("V") : null;
-            db.Close();
-            return valeur;
-        }
-
         int InsereAutomatisme(string action1, string action2, string actionContraire1)
         {
             var db = new mdlDatabase();
@@ -111,7 +102,7 @@ namespace Visor.Tests
             Appelle(fenetre, "btnOK_Click", null, EventArgs.Empty);
 
             Assert.Equal("Automatisme 1", noeudAutomatismes.Nodes[0].Text);
-            Assert.Equal("05000A0100000000|070002000100", Valeur("SELECT Condition1 || '|' || Action1 AS V FROM Automatismes WHERE IdAutomatismeCentrale = 1"));
+            Assert.Equal("05000A0100000000|070002000100", Dossier.Texte("SELECT Condition1 || '|' || Action1 AS T FROM Automatismes WHERE IdAutomatismeCentrale = 1"));
             // Premier emplacement de la zone des automatismes : actif, condition, opérateur sans suite, 3 conditions vides, actions
             string attendu = "01" + "05000A0100000000" + "FF" + "0000000000000000FF0000000000000000FF0000000000000000" + "070002000100" + "000000000000";
             Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("flash 2208 48") == attendu), simulee.Controle("flash 2208 48"));
@@ -124,14 +115,14 @@ namespace Visor.Tests
             Demarrer();
 
             simulee.Controle("evt 70 0 1");
-            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT Etat AS V FROM Automatismes WHERE IdAutomatisme = ?", id) == "1"));
-            Assert.Equal("True", Valeur("SELECT Interdit AS V FROM Groupes WHERE IdGroupe = 2"));
+            Assert.True(CentraleSimulee.Attendre(() => Dossier.Texte("SELECT Etat AS T FROM Automatismes WHERE IdAutomatisme = ?", id) == "1"));
+            Assert.Equal("True", Dossier.Texte("SELECT Interdit AS T FROM Groupes WHERE IdGroupe = 2"));
             // L'évènement, au nom de l'automatisme, s'inscrit après l'état
-            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT Nom AS V FROM Evenements WHERE Nature = 70") == "Blocage"));
+            Assert.True(CentraleSimulee.Attendre(() => Dossier.Texte("SELECT Nom AS T FROM Evenements WHERE Nature = 70") == "Blocage"));
 
             simulee.Controle("evt 71 0 1");
-            Assert.True(CentraleSimulee.Attendre(() => Valeur("SELECT Etat AS V FROM Automatismes WHERE IdAutomatisme = ?", id) == "0"));
-            Assert.Equal("False", Valeur("SELECT Interdit AS V FROM Groupes WHERE IdGroupe = 2"));
+            Assert.True(CentraleSimulee.Attendre(() => Dossier.Texte("SELECT Etat AS T FROM Automatismes WHERE IdAutomatisme = ?", id) == "0"));
+            Assert.Equal("False", Dossier.Texte("SELECT Interdit AS T FROM Groupes WHERE IdGroupe = 2"));
         }
 
         [Fact]

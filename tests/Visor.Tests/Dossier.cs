@@ -49,5 +49,17 @@ namespace Visor.Tests
             db.Close();
             return valeur;
         }
+
+        /// <summary>
+        /// La colonne T de la première ligne d'une requête sur l'installation courante, null sans ligne
+        /// </summary>
+        public static string Texte(string requete, params object[] valeurs)
+        {
+            var db = new mdlDatabase();
+            db.Requete(requete, valeurs);
+            string valeur = db.Read() ? db.GetString("T") : null;
+            db.Close();
+            return valeur;
+        }
     }
 }

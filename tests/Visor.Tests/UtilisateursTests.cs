@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Visor.Tests.Prive;
 
 namespace Visor.Tests
 {
@@ -30,49 +31,6 @@ namespace Visor.Tests
             idLecteur = db.GetIndex("Lecteurs", "IdLecteur");
             db.Close();
             idGroupe = 2;
-        }
-
-        static T Champ<T>(object objet, string nom)
-        {
-            for (Type t = objet.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public);
-                if (f != null) return (T)f.GetValue(objet);
-            }
-            throw new MissingFieldException(nom);
-        }
-
-        static object Appelle(object objet, string nom, params object[] parametres)
-        {
-            for (Type t = objet.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == nom && x.GetParameters().Length == parametres.Length);
-                if (m != null) return m.Invoke(objet, parametres);
-            }
-            throw new MissingMethodException(nom);
-        }
-
-        static void Clic(object fenetre, string gestionnaire)
-        {
-            Appelle(fenetre, gestionnaire, null, EventArgs.Empty);
-        }
-
-        static int Valeur(string requete, params object[] valeurs)
-        {
-            var db = new mdlDatabase();
-            db.Requete(requete, valeurs);
-            int valeur = db.Read() ? db.GetInt("N") : -1;
-            db.Close();
-            return valeur;
-        }
-
-        static string Texte(string requete, params object[] valeurs)
-        {
-            var db = new mdlDatabase();
-            db.Requete(requete, valeurs);
-            string valeur = db.Read() ? db.GetString("T") : null;
-            db.Close();
-            return valeur;
         }
 
         /// <summary>
@@ -157,9 +115,9 @@ namespace Visor.Tests
             Champ<DataGridView>(fiche2, "lstIdentifiants").Rows.Add(1, 555L, "", "");
             Clic(fiche2, "btnOK_Click");
 
-            Assert.Equal(idGroupe, Valeur("SELECT Groupe1 AS N FROM Utilisateurs WHERE Nom = 'Martin'"));
-            Assert.Equal(1, Valeur("SELECT COUNT(*) AS N FROM Photos WHERE IdUtilisateur = ?", fiche.Utilisateur.Index));
-            Assert.Equal(fiche2.Utilisateur.Index, Valeur("SELECT IdUtilisateur AS N FROM Identifiants WHERE IdIdentifiant = 1"));
+            Assert.Equal(idGroupe, Dossier.Valeur("SELECT Groupe1 AS N FROM Utilisateurs WHERE Nom = 'Martin'"));
+            Assert.Equal(1, Dossier.Valeur("SELECT COUNT(*) AS N FROM Photos WHERE IdUtilisateur = ?", fiche.Utilisateur.Index));
+            Assert.Equal(fiche2.Utilisateur.Index, Dossier.Valeur("SELECT IdUtilisateur AS N FROM Identifiants WHERE IdIdentifiant = 1"));
 
             // La liste : les deux, puis la recherche par nom
             var liste = new FrmUtilisateurs();
@@ -179,7 +137,7 @@ namespace Visor.Tests
                     Traite<FrmSuppressionUtilisateur>(s => { Champ<RadioButton>(s, "rdSansIdentifiant").Checked = true; Clic(s, "btnOK_Click"); }));
                 Assert.Single(messages);
                 Assert.True(Pompe(() => grille.RowCount == 1 && (string)grille.Rows[0].Cells[1].Value == "Durand"));
-                Assert.Equal(0, Valeur("SELECT COUNT(*) AS N FROM Utilisateurs WHERE Nom = 'Martin'"));
+                Assert.Equal(0, Dossier.Valeur("SELECT COUNT(*) AS N FROM Utilisateurs WHERE Nom = 'Martin'"));
             }
             finally
             {
@@ -249,14 +207,14 @@ namespace Visor.Tests
                     List<string> messages = Reponses(DialogResult.OK, () => Clic(assistant, "btnCreer_Click"));
                     Assert.Contains(Langues.GetTraduction("strDejaDeclares"), messages.Single());
                     Assert.Equal(new[] { "07654321", "00002222" }, liste.Items.Cast<string>());
-                    Assert.Equal(0, Valeur("SELECT COUNT(*) AS N FROM Utilisateurs"));
+                    Assert.Equal(0, Dossier.Valeur("SELECT COUNT(*) AS N FROM Utilisateurs"));
 
                     Reponses(DialogResult.OK, () => Clic(assistant, "btnCreer_Click"));
                     Assert.Equal(DialogResult.OK, assistant.DialogResult);
-                    Assert.Equal(2, Valeur("SELECT COUNT(*) AS N FROM Utilisateurs WHERE Groupe1 = ?", idGroupe));
-                    int idBadge = Valeur("SELECT IdIdentifiant AS N FROM Identifiants WHERE Numero = 7654321");
-                    int idUtilisateur = Valeur("SELECT IdUtilisateur AS N FROM IdentifiantsUtilisateurs WHERE IdIdentifiant = ?", idBadge);
-                    Assert.Equal(idUtilisateur, Valeur("SELECT IdUtilisateur AS N FROM Identifiants WHERE IdIdentifiant = ?", idBadge));
+                    Assert.Equal(2, Dossier.Valeur("SELECT COUNT(*) AS N FROM Utilisateurs WHERE Groupe1 = ?", idGroupe));
+                    int idBadge = Dossier.Valeur("SELECT IdIdentifiant AS N FROM Identifiants WHERE Numero = 7654321");
+                    int idUtilisateur = Dossier.Valeur("SELECT IdUtilisateur AS N FROM IdentifiantsUtilisateurs WHERE IdIdentifiant = ?", idBadge);
+                    Assert.Equal(idUtilisateur, Dossier.Valeur("SELECT IdUtilisateur AS N FROM Identifiants WHERE IdIdentifiant = ?", idBadge));
 
                     // Jusqu'à la centrale : le code du badge et son utilisateur
                     Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("flash " + (763472 + (idBadge - 1) * 4) + " 4") == "B1CB7400"));
@@ -283,8 +241,8 @@ namespace Visor.Tests
             Champ<CheckBox>(creation, "chkCreerUtilisateurs").Checked = true;
             Clic(creation, "btnOK_Click");
             Assert.Equal(DialogResult.OK, creation.DialogResult);
-            Assert.Equal(3, Valeur("SELECT COUNT(*) AS N FROM Identifiants WHERE Numero >= 1000 AND Numero <= 1002 AND IdUtilisateur > 0"));
-            Assert.Equal(3, Valeur("SELECT COUNT(*) AS N FROM IdentifiantsUtilisateurs"));
+            Assert.Equal(3, Dossier.Valeur("SELECT COUNT(*) AS N FROM Identifiants WHERE Numero >= 1000 AND Numero <= 1002 AND IdUtilisateur > 0"));
+            Assert.Equal(3, Dossier.Valeur("SELECT COUNT(*) AS N FROM IdentifiantsUtilisateurs"));
 
             // Une plage qui chevauche : refusée
             var doublon = new FrmCreationIdentifiants();
@@ -293,11 +251,11 @@ namespace Visor.Tests
             Assert.Equal(DialogResult.None, doublon.DialogResult);
 
             // Le badge 1001 suspendu
-            int id = Valeur("SELECT IdIdentifiant AS N FROM Identifiants WHERE Numero = 1001");
+            int id = Dossier.Valeur("SELECT IdIdentifiant AS N FROM Identifiants WHERE Numero = 1001");
             var badge = new FrmIdentifiant(id);
             Champ<ComboBox>(badge, "cboStatut").SelectedIndex = 1;
             Clic(badge, "btnOK_Click");
-            Assert.Equal(1, Valeur("SELECT Statut AS N FROM Identifiants WHERE IdIdentifiant = ?", id));
+            Assert.Equal(1, Dossier.Valeur("SELECT Statut AS N FROM Identifiants WHERE IdIdentifiant = ?", id));
 
             // Suppression de 1000 et 1001 avec leurs utilisateurs, par la liste des badges
             var liste = new FrmIdentifiants();
@@ -318,9 +276,9 @@ namespace Visor.Tests
             {
                 liste.Close();
             }
-            Assert.Equal(1, Valeur("SELECT COUNT(*) AS N FROM Identifiants WHERE Numero = 1002"));
-            Assert.Equal(1, Valeur("SELECT COUNT(*) AS N FROM Identifiants"));
-            Assert.Equal(1, Valeur("SELECT COUNT(*) AS N FROM Utilisateurs"));
+            Assert.Equal(1, Dossier.Valeur("SELECT COUNT(*) AS N FROM Identifiants WHERE Numero = 1002"));
+            Assert.Equal(1, Dossier.Valeur("SELECT COUNT(*) AS N FROM Identifiants"));
+            Assert.Equal(1, Dossier.Valeur("SELECT COUNT(*) AS N FROM Utilisateurs"));
         }
 
         [Fact]
@@ -338,7 +296,7 @@ namespace Visor.Tests
             plages.SelectedIndex = plages.FindStringExact("Bureau");
             Clic(groupe, "btnOK_Click");
             int id = groupe.Groupe.Index;
-            Assert.Equal(3, Valeur("SELECT Plage AS N FROM GroupeLecteurs WHERE IdGroupe = ? AND IdLecteur = ?", id, idLecteur));
+            Assert.Equal(3, Dossier.Valeur("SELECT Plage AS N FROM GroupeLecteurs WHERE IdGroupe = ? AND IdLecteur = ?", id, idLecteur));
 
             // Relu : même mode et même plage
             var relu = new FrmGroupe(id);
@@ -381,7 +339,7 @@ namespace Visor.Tests
             Champ<TextBox>(plage, "txtLibelle").Text = "Jour";
             Clic(plage, "btnOK_Click");
             Assert.Equal(DialogResult.OK, plage.DialogResult);
-            Assert.Equal("00080017", Texte("SELECT Lundi AS T FROM Plages WHERE IdPlage = 2"));
+            Assert.Equal("00080017", Dossier.Texte("SELECT Lundi AS T FROM Plages WHERE IdPlage = 2"));
 
             // Dans l'image de la centrale : 00 08 00 17 au début du lundi de la plage 2
             var centrale = new Centrale(1, "Essai", "127.0.0.1", 1, "", true, "", "", 0, 0);
@@ -396,18 +354,18 @@ namespace Visor.Tests
             var liste = new FrmListeJoursSpeciaux(0);
             var annee = Champ<Visor.UserControls.ucAnnee>(liste, "ucAnnee1");
             annee.AddDay(DateTime.Today.AddDays(10), Color.Red);
-            Champ<TextBox>(liste, "txtLibelle").Text = Texte("SELECT Libelle AS T FROM ListesJoursSpeciaux WHERE IdListeJoursSpeciaux = 1");
+            Champ<TextBox>(liste, "txtLibelle").Text = Dossier.Texte("SELECT Libelle AS T FROM ListesJoursSpeciaux WHERE IdListeJoursSpeciaux = 1");
             Assert.Single(Reponses(DialogResult.OK, () => Clic(liste, "btnOK_Click")));
             Champ<TextBox>(liste, "txtLibelle").Text = "Fermetures";
             Clic(liste, "btnOK_Click");
             Assert.Equal(DialogResult.OK, liste.DialogResult);
             Assert.Equal(2, liste.ListeJoursSpeciaux.Index);
-            Assert.NotEqual("", Texte("SELECT ListeJours AS T FROM ListesJoursSpeciaux WHERE IdListeJoursSpeciaux = 2"));
+            Assert.NotEqual("", Dossier.Texte("SELECT ListeJours AS T FROM ListesJoursSpeciaux WHERE IdListeJoursSpeciaux = 2"));
 
             var feries = new FrmJoursFeries();
             Champ<Visor.UserControls.ucAnnee>(feries, "ucAnnee1").AddDay(DateTime.Today.AddDays(20), Color.Red);
             Clic(feries, "btnOK_Click");
-            Assert.Equal(feries.ListeJoursFeries, Texte("SELECT ListeJours AS T FROM ListesJoursSpeciaux WHERE IdListeJoursSpeciaux = 1"));
+            Assert.Equal(feries.ListeJoursFeries, Dossier.Texte("SELECT ListeJours AS T FROM ListesJoursSpeciaux WHERE IdListeJoursSpeciaux = 1"));
             Assert.NotEqual("", feries.ListeJoursFeries);
         }
 
@@ -437,7 +395,7 @@ namespace Visor.Tests
             var groupes = new FrmGroupes();
             Champ<DataGridView>(groupes, "lstListe").Rows[0].Selected = true;
             Reponses(DialogResult.Yes, () => Clic(groupes, "btnSupprimer_Click"));
-            Assert.Equal(0, Valeur("SELECT COUNT(*) AS N FROM Groupes"));
+            Assert.Equal(0, Dossier.Valeur("SELECT COUNT(*) AS N FROM Groupes"));
 
             // La liste des utilisateurs et la fiche n'ont plus de groupe
             var liste = new FrmUtilisateurs();
