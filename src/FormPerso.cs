@@ -35,9 +35,12 @@ namespace Visor
         /// <param name="mdiParent">Fenetre parent</param>
         public void Show(Form mdiParent)
         {
-            // check if the same form is already open 
+            // check if the same form is already open : this new instance is released, its threads stop
             if (IsAlreadyOpen(mdiParent))
+            {
+                Dispose();
                 return;
+            }
 
             // Manual placement keeps the offsets computed below from being replaced by the default
             // position.

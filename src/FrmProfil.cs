@@ -45,6 +45,9 @@ namespace Visor
         {
             InitializeComponent();
             ColNiveau.Items.AddRange(Niveaux);
+            // Sous Mono, le premier accès au BindingContext de la fenêtre termine l'édition en cours :
+            // créé ici, il ne vide plus la première cellule de niveau ouverte
+            BindingContext = new BindingContext();
 
             ChargementProfil(idProfil);
             Text = txtLibelle.Text;

@@ -78,8 +78,8 @@ namespace Visor
             {
                 btnAjouter.Visible = false;
                 btnSupprimer.Visible = false;
-                btnModifier.Location = btnAjouter.Location;
                 btnRechercher.Location = btnModifier.Location;
+                btnModifier.Location = btnAjouter.Location;
             }
 
             Chargement = false;

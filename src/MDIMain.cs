@@ -577,8 +577,7 @@ namespace Visor
     /// </summary>
     private void modifierCentrale_Click(object sender, System.EventArgs e)
     {
-      // Reads the tree's own selected node, not the SelectedNode field set by the click handler.
-      FrmCentrale frmCentrale = new FrmCentrale(treeConfigurationSite.SelectedNode, treeConfigurationSite.Nodes[0]);
+      FrmCentrale frmCentrale = new FrmCentrale(SelectedNode, treeConfigurationSite.Nodes[0]);
       frmCentrale.Show(this);
     }
     /// <summary>
@@ -590,13 +589,13 @@ namespace Visor
           , MessageBoxIcon.Question) == DialogResult.Yes)
       {
         mdlDatabase db = new mdlDatabase();
-        int index = (int)treeConfigurationSite.SelectedNode.Tag;
+        int index = (int)SelectedNode.Tag;
         // The row is deleted first. The reader cache and the tree node follow, and the
         // communication service is told last.
         db.RequeteBase("DELETE FROM Centrales WHERE IdCentrale = " + index);
         db.Close();
         Lecteurs.Remove(index);
-        treeConfigurationSite.SelectedNode.Remove();
+        SelectedNode.Remove();
         SrvCom.DemandeSuppressionCentrale(index);
       }
     }
@@ -606,7 +605,7 @@ namespace Visor
     /// </summary>
     private void modifierLecteur_Click(object sender, EventArgs e)
     {
-      FrmLecteur frmLecteur = new FrmLecteur(treeConfigurationSite.SelectedNode);
+      FrmLecteur frmLecteur = new FrmLecteur(SelectedNode);
       frmLecteur.Show(this);
     }
 

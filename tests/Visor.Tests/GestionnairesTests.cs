@@ -18,7 +18,7 @@ namespace Visor.Tests
             Dossier.InstallationAccess();
         }
 
-        static void Session(string nom, string mdp)
+        internal static void Session(string nom, string mdp)
         {
             var session = new FrmSession();
             ComboBox gestionnaires = Champ<ComboBox>(session, "cboGestionnaire");
@@ -129,6 +129,26 @@ namespace Visor.Tests
                 Session("Administrateur", "admin");
                 main.Close();
             }
+        }
+
+        [Fact]
+        public void UnClicDansLaCelluleDUnNiveauSansChoixGardeCeNiveau()
+        {
+            var db = new mdlDatabase();
+            db.RequeteBase("INSERT INTO ProfilsGestionnaires (Libelle) VALUES (?)", "Technique");
+            int idProfil = db.GetIndex("ProfilsGestionnaires", "IdProfil");
+            db.RequeteBase("INSERT INTO DroitsProfilsGestionnaires (IdProfil,TypeDroit,Droit) VALUES (?,?,?)", idProfil, "FrmCentrale", 2);
+            db.Close();
+            using (var profil = new FrmProfil(idProfil))
+            {
+                profil.Show();
+                // La cellule du niveau entre en édition à l'entrée, puis une autre cellule est choisie
+                DataGridView droits = Champ<DataGridView>(profil, "lstDroits");
+                droits.CurrentCell = droits.Rows.Cast<DataGridViewRow>().Single(l => (string)l.Cells[0].Value == "FrmCentrale").Cells[2];
+                droits.CurrentCell = droits.Rows[0].Cells[2];
+                Clic(profil, "btnOK_Click");
+            }
+            Assert.Equal(2, Dossier.Valeur("SELECT Droit AS N FROM DroitsProfilsGestionnaires WHERE IdProfil = ? AND TypeDroit = ?", idProfil, "FrmCentrale"));
         }
 
         [Fact]

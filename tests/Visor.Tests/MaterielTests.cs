@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -163,6 +164,44 @@ namespace Visor.Tests
             Champ<ListBox>(fenetre, "lstCodes").Items.Add(0x1234);
             Clic(fenetre, "btnOK_Click");
             Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("flash 158128 4") == "3412FFFF"));
+        }
+
+        [Fact]
+        public void LeMenuDUnNoeudDeLArbreAgitSurLeNoeudCliqueEtNonSurLaSelectionDeLArbre()
+        {
+            var db = new mdlDatabase();
+            foreach (string libelle in new[] { "Nord", "Sud" })
+                db.RequeteBase("INSERT INTO Centrales (Libelle,AdresseIP,PortIP,HorsConnexion) VALUES (?,?,?,?)", libelle, "127.0.0.1", simulee.Port, 1);
+            int idSud = db.GetIndex("Centrales", "IdCentrale");
+            db.RequeteBase("INSERT INTO Lecteurs (Libelle,IdCentrale,PositionCentrale) VALUES (?,?,?)", "Quai", idSud, 1);
+            db.Close();
+            GestionnairesTests.Session("Administrateur", "admin");
+            var main = new MDIMain();
+            try
+            {
+                main.Show();
+                // Clic droit sur un noeud, la racine restant la sélection de l'arbre, puis l'élément du menu
+                TreeView arbre = Champ<TreeView>(main, "treeConfigurationSite");
+                TreeNode sud = arbre.Nodes[0].Nodes["Centrale" + idSud];
+                Action<TreeNode, string> menu = (noeud, gestionnaire) =>
+                {
+                    Appelle(main, "treeConfigurationSite_NodeMouseClick", arbre, new TreeNodeMouseClickEventArgs(noeud, MouseButtons.Right, 1, noeud.Bounds.Left, noeud.Bounds.Top));
+                    Clic(main, gestionnaire);
+                };
+                menu(sud, "modifierCentrale_Click");
+                Assert.Equal("Sud", Champ<TextBox>(main.MdiChildren.OfType<FrmCentrale>().Last(), "txtLibelle").Text);
+                menu(sud.Nodes["LecteursCentrale"].Nodes[0], "modifierLecteur_Click");
+                Assert.Equal("Quai", Champ<TextBox>(main.MdiChildren.OfType<FrmLecteur>().Last(), "txtLibelle").Text);
+
+                UtilisateursTests.Reponses(DialogResult.Yes, () => menu(sud, "supprimerCentrale_Click"));
+                Assert.Equal(0, Dossier.Valeur("SELECT COUNT(*) AS N FROM Centrales WHERE IdCentrale = ?", idSud));
+                Assert.Equal(1, Dossier.Valeur("SELECT COUNT(*) AS N FROM Centrales"));
+                Assert.Equal(new[] { "Nord" }, arbre.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+            finally
+            {
+                main.Close();
+            }
         }
 
         [Fact]

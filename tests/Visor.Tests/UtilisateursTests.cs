@@ -52,7 +52,7 @@ namespace Visor.Tests
         /// Répond aux boîtes modales ouvertes pendant l'action : les messages reçoivent la réponse
         /// donnée et leur texte est rendu ; une fenêtre d'un type traité reçoit son traitement.
         /// </summary>
-        static List<string> Reponses(DialogResult reponse, Action action, params KeyValuePair<Type, Action<Form>>[] traitements)
+        internal static List<string> Reponses(DialogResult reponse, Action action, params KeyValuePair<Type, Action<Form>>[] traitements)
         {
             var textes = new List<string>();
             var traitees = new HashSet<Form>();
@@ -142,6 +142,22 @@ namespace Visor.Tests
             finally
             {
                 liste.Close();
+            }
+        }
+
+        [Fact]
+        public void UneFenetreDejaOuverteDemandeeDeNouveauLibereLaNouvelleInstanceEtSonThread()
+        {
+            using (var parent = new Form { IsMdiContainer = true })
+            {
+                parent.Show();
+                new FrmUtilisateurs().Show(parent);
+                var seconde = new FrmUtilisateurs();
+                seconde.Show(parent);
+                // Libérée, la seconde arrête le thread de chargement lancé par son constructeur
+                Assert.True(seconde.IsDisposed);
+                Assert.True(Champ<bool>(seconde, "formClosing"));
+                Assert.Single(parent.MdiChildren.OfType<FrmUtilisateurs>());
             }
         }
 
