@@ -1082,7 +1082,6 @@ namespace Visor
         // Every split button shares this one menu. The clicked split button's Tag tells which
         // shortcut the action applies to.
         buttonSplit.DropDown = MenuRaccourcis;
-        buttonSplit.DropDownItemClicked += new ToolStripItemClickedEventHandler(Raccourci_DropDownItemClicked);
         buttonSplit.Click += new EventHandler(Raccourci_Click);
 
         return buttonSplit;
@@ -1345,7 +1344,9 @@ namespace Visor
     /// </summary>
     private void Raccourci_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
     {
-      ToolStripItem item = (ToolStripItem)sender;
+      // Le menu partagé donne le bouton qui l'a ouvert ; il se ferme avant la fenêtre qui suit
+      ToolStripItem item = MenuRaccourcis.OwnerItem;
+      MenuRaccourcis.Close();
       Raccourci raccourci = (Raccourci)item.Tag;
 
       // Any menu item other than modify is handled as deletion. Only a Yes answer deletes the
@@ -1374,6 +1375,19 @@ namespace Visor
           // The remote removes its copy by shortcut index, since its button is a separate object.
           Telecommande.SupprimeRaccourci(raccourci.Index);
         }
+    }
+
+    /// <summary>
+    /// Clic sur la barre des raccourcis : sous Mono, la flèche d'un raccourci n'ouvre pas son menu
+    /// </summary>
+    private void lstRaccourcis_MouseDown(object sender, MouseEventArgs e)
+    {
+      ToolStripSplitButton bouton = lstRaccourcis.GetItemAt(e.Location) as ToolStripSplitButton;
+      if (bouton != null && !bouton.ButtonBounds.Contains(e.Location))
+      {
+        MenuRaccourcis.OwnerItem = bouton;
+        bouton.ShowDropDown();
+      }
     }
 
     /// <summary>
@@ -2477,6 +2491,7 @@ namespace Visor
       this.btnAjouterRaccourci});
       this.lstRaccourcis.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.VerticalStackWithOverflow;
       this.lstRaccourcis.Name = "lstRaccourcis";
+      this.lstRaccourcis.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lstRaccourcis_MouseDown);
       // 
       // btnFermerRaccourcis
       // 
@@ -2662,6 +2677,7 @@ namespace Visor
       this.btnSupprimerRaccourci});
       this.MenuRaccourcis.Name = "MenuRaccourcis";
       resources.ApplyResources(this.MenuRaccourcis, "MenuRaccourcis");
+      this.MenuRaccourcis.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.Raccourci_DropDownItemClicked);
       // 
       // btnModifierRaccourci
       // 

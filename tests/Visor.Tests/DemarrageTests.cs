@@ -284,6 +284,83 @@ namespace Visor.Tests
             }
         }
 
+        /// <summary>
+        /// Clic de la souris en un point d'une barre, tel que la barre le reçoit
+        /// </summary>
+        static void ClicSouris(ToolStrip barre, int x, int y)
+        {
+            var souris = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            foreach (string evenement in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                Appelle(barre, evenement, souris);
+        }
+
+        [Fact]
+        public void LaFlecheDuSecondRaccourciOuvreSonMenuQuiLeModifiePuisLeSupprime()
+        {
+            var db = new mdlDatabase();
+            db.RequeteBase("INSERT INTO Raccourcis (Libelle,Type,Parametre1) VALUES (?,?,?)", "Site", 0, "0");
+            db.RequeteBase("INSERT INTO Raccourcis (Libelle,Type,Parametre1) VALUES (?,?,?)", "État", 0, "1");
+            db.Close();
+            SessionAdministrateur();
+            var main = new MDIMain();
+            try
+            {
+                main.Show();
+                ToolStrip barre = Champ<ToolStrip>(main, "lstRaccourcis");
+                var second = (ToolStripSplitButton)barre.Items[barre.Items.Count - 1];
+                int index = ((Raccourci)second.Tag).Index;
+                ContextMenuStrip menu = Champ<ContextMenuStrip>(main, "MenuRaccourcis");
+                Action clicFleche = () =>
+                {
+                    ClicSouris(barre, second.Bounds.Right - 3, second.Bounds.Top + second.Height / 2);
+                    Assert.True(menu.Visible);
+                };
+                // Clic sur l'article du menu ouvert
+                Action<string> choix = nom =>
+                {
+                    ToolStripItem article = Champ<ToolStripMenuItem>(main, nom);
+                    ClicSouris(menu, article.Bounds.Left + 10, article.Bounds.Top + article.Height / 2);
+                };
+                clicFleche();
+                // Le menu s'ouvre sans lancer le raccourci
+                Assert.DoesNotContain(main.MdiChildren, f => f is FrmEtatEquipements);
+
+                // Modifier : la fiche du second raccourci, dont le nouveau libellé s'enregistre
+                string libelle = null;
+                UtilisateursTests.Reponses(DialogResult.OK, () => choix("btnModifierRaccourci"),
+                    new KeyValuePair<Type, Action<Form>>(typeof(FrmRaccourci), f =>
+                    {
+                        libelle = Champ<TextBox>(f, "txtLibelle").Text;
+                        Champ<TextBox>(f, "txtLibelle").Text = "Équipements";
+                        Clic(f, "btnOK_Click");
+                    }));
+                Assert.Equal("État", libelle);
+                Assert.False(menu.Visible);
+                Assert.Equal("Équipements", second.Text);
+                db = new mdlDatabase();
+                db.Requete("SELECT Libelle FROM Raccourcis WHERE IdRaccourci = ?", index);
+                Assert.True(db.Read());
+                Assert.Equal("Équipements", db.GetString("Libelle"));
+                db.Close();
+
+                // Supprimer, confirmé : retiré de la barre, de la télécommande et de la table
+                clicFleche();
+                Assert.Single(UtilisateursTests.Reponses(DialogResult.Yes, () => choix("btnSupprimerRaccourci")));
+                Assert.DoesNotContain(second, ElementsDe(barre));
+                Assert.Equal(new[] { "Site" }, ElementsDe(barre).OfType<ToolStripSplitButton>().Select(b => b.Text));
+                FrmTelecommande telecommande = Champ<FrmTelecommande>(main, "Telecommande");
+                Assert.Equal(new[] { "Site" }, ElementsDe(Champ<ToolStrip>(telecommande, "tsRaccourcis")).Select(b => b.Text));
+                db = new mdlDatabase();
+                db.Requete("SELECT Libelle FROM Raccourcis WHERE IdRaccourci = ?", index);
+                Assert.False(db.Read());
+                db.Close();
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
         [Fact]
         public void LaTelecommandeAfficheLesEvenementsEtSeMasqueAuLieuDeSeFermer()
         {
