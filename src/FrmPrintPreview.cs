@@ -19,7 +19,19 @@ namespace Visor {
 
             // Get the fieldinfo
             FieldInfo fieldInfo = thisType.GetField("toolStrip1", BindingFlags.Instance | BindingFlags.NonPublic);
-            if (fieldInfo == null) { this.ShowInTaskbar = true; return; } // Mono : pas de champ toolStrip1, barre d'origine conservée
+            if (fieldInfo == null) { // Mono : pas de champ toolStrip1, barre d'origine conservée, son bouton d'impression (le premier) relié au nôtre
+                // L'aperçu de Mono laisse au document son contrôleur d'aperçu : l'impression passe par celui
+                // par défaut, puis l'aperçu retrouve le sien
+                foreach (Control c in Controls)
+                    if (c is ToolBar) ((ToolBar)c).ButtonClick += (s, e) => {
+                        if (e.Button != ((ToolBar)c).Buttons[0]) return;
+                        PrintController apercu = Document.PrintController;
+                        Document.PrintController = new StandardPrintController();
+                        PrintPreview_Click(s, e);
+                        Document.PrintController = apercu;
+                    };
+                this.ShowInTaskbar = true; return;
+            }
 
             // Get the toolstrip
             ToolStrip toolStrip = (ToolStrip)fieldInfo.GetValue(this);

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Visor.Tests
@@ -93,6 +95,30 @@ namespace Visor.Tests
             db.Close();
             Assert.Equal(9, relue.Width);
             Assert.Equal(Color.FromArgb(200, 130, 140).ToArgb(), relue.GetPixel(3, 2).ToArgb());
+        }
+
+        [Fact]
+        public void LaListeDesServeursSqlMontreCeuxDuRemplacant()
+        {
+            // Un serveur « SQL Server » créé sous un nom saisi, puis la recherche de FrmSqlBrowser
+            Environment.SetEnvironmentVariable("VISOR_SQLSERVER_DIR", Path.Combine(Dossier.Preparer(), "sqlserver"));
+            new mdlDatabase(DataBaseTypes.SQLServer, "SRV-LISTE", "", "", 0, true, false).Close();
+
+            var fenetre = new FrmSqlBrowser();
+            ListBox liste = Prive.Champ<ListBox>(fenetre, "lstServeurs");
+            using (var minuterie = new Timer { Interval = 100 })
+            {
+                minuterie.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                        f.DialogResult = DialogResult.Cancel;
+                };
+                minuterie.Start();
+                fenetre.LancerRecherche();
+            }
+            Assert.Contains("srv-liste", liste.Items.Cast<string>());
+            liste.SelectedItem = "srv-liste";
+            Assert.Equal("srv-liste", Prive.Champ<ucTextBox>(fenetre, "txtServeur").Text);
         }
     }
 }
