@@ -505,7 +505,9 @@ namespace Visor
             if (lstElements.SelectedRows.Count == 0) return;
             // The payload carries the id, type, label and grid row needed by the plan drop and by
             // plan_ItemAdded.
-            lstElements.DoDragDrop(new DragDropParam(GetIdElement(), GetTypeElement(), GetLibelle(), GetRowIndex()), DragDropEffects.Copy);
+            // The drop removes the dragged row, and the grid still clicks the pressed row after this
+            // event, so the drag starts once the grid is done, if the button is still held.
+            BeginInvoke(new Action(() => { if (MouseButtons == MouseButtons.Left) lstElements.DoDragDrop(new DragDropParam(GetIdElement(), GetTypeElement(), GetLibelle(), GetRowIndex()), DragDropEffects.Copy); }));
         }
 
         /// <summary>

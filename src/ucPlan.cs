@@ -246,7 +246,8 @@ namespace Visor
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            if (modeEdition)
+            // Le clic droit garde la sélection : c'est elle que le menu Supprimer retire
+            if (modeEdition && e.Button == MouseButtons.Left)
                 SelectionElement((ucElement)null);
         }
         #endregion

@@ -46,13 +46,19 @@ namespace Visor.Tests
         }
 
         /// <summary>
-        /// Glisser-déposer de la première ligne de la liste du type choisi (0 lecteurs, 1 automatismes, 2 compteurs,
-        /// 3 plans) au point du plan donné, avec les données que prépare l'éditeur
+        /// Glisser-déposer de la dernière ligne de la liste du type choisi (0 lecteurs, 1 automatismes, 2 compteurs,
+        /// 3 plans) au point du plan donné : appui sur la ligne, que la grille (Mono) clique et sélectionne après
+        /// CellMouseDown, puis le dépôt des données que l'éditeur prépare
         /// </summary>
         static void Depose(FrmEditionSynoptique editeur, ucPlan plan, int type, Point point)
         {
             Champ<ComboBox>(editeur, "cboElements").SelectedIndex = type;
-            Champ<DataGridView>(editeur, "lstElements").Rows[0].Selected = true;
+            DataGridView liste = Champ<DataGridView>(editeur, "lstElements");
+            int ligne = liste.Rows.Count - 1;
+            liste.Rows[ligne].Selected = true;
+            Appelle(editeur, "lstElements_CellMouseDown", liste, new DataGridViewCellMouseEventArgs(0, ligne, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+            Appelle(liste, "OnCellClick", new DataGridViewCellEventArgs(0, ligne));
+            Application.DoEvents();
             var param = new DragDropParam((int)Appelle(editeur, "GetIdElement"), (string)Appelle(editeur, "GetTypeElement"), (string)Appelle(editeur, "GetLibelle"), (int)Appelle(editeur, "GetRowIndex"));
             Point ecran = plan.PointToScreen(point);
             Appelle(plan, "ucPlan_DragDrop", plan, new DragEventArgs(new DataObject(param), 0, ecran.X, ecran.Y, DragDropEffects.Copy, DragDropEffects.Copy));
@@ -110,6 +116,79 @@ namespace Visor.Tests
                 Assert.Same(lecteur, Champ<PropertyGrid>(editeur, "propertyGrid1").SelectedObject);
                 Appelle(plan, "MenuSupprimer_Click", null, EventArgs.Empty);
                 Assert.Equal(0, Dossier.Valeur("SELECT COUNT(*) AS N FROM ElementsPlans WHERE Type = 'Lecteur' AND IdPlan > 0"));
+            }
+        }
+
+        [Fact]
+        public void UnPlanPrendChaqueElementDeChaqueListeJusquAuDernierEtLesGardeALaFermeture()
+        {
+            var db = new mdlDatabase();
+            foreach (string libelle in new[] { "Entrée", "Sortie" })
+            {
+                db.RequeteBase("INSERT INTO Lecteurs (Libelle,IdCentrale,PositionCentrale) VALUES (?,?,?)", libelle, 1, 1);
+                db.RequeteBase("INSERT INTO Automatismes (Libelle,IdCentrale) VALUES (?,?)", "Éclairage " + libelle, 1);
+                db.RequeteBase("INSERT INTO Compteurs (IdCompteurCentrale,IdCentrale,Libelle,Valeur) VALUES (?,?,?,?)", 1, 1, "Parking " + libelle, 0);
+            }
+            foreach (string libelle in new[] { "RDC", "Étage", "Sous-sol" })
+                db.RequeteBase("INSERT INTO Plans (Libelle,IdImage) VALUES (?,?)", libelle, 0);
+            db.Close();
+
+            using (var editeur = new FrmEditionSynoptique())
+            {
+                editeur.Show();
+                ucPlan plan = Champ<List<ucPlan>>(editeur, "ListePlans")[0];
+                Appelle(editeur, "SelectionPlan", plan);
+                // Chaque liste vidée en déposant toujours sa dernière ligne
+                for (int type = 0; type < 4; type++)
+                    for (int i = 0; i < 2; i++)
+                        Depose(editeur, plan, type, new Point(20 + 60 * i, 20 + 60 * type));
+                Assert.Equal(0, Champ<DataGridView>(editeur, "lstElements").Rows.Count);
+                Assert.Equal(8, plan.ListeElements.Count);
+                editeur.Close();
+            }
+
+            using (var editeur = new FrmEditionSynoptique())
+            {
+                ucPlan plan = Champ<List<ucPlan>>(editeur, "ListePlans")[0];
+                Assert.Equal(8, plan.ListeElements.Count);
+                foreach (string type in new[] { "Lecteur", "Automatisme", "Compteur", "Plan" })
+                    Assert.Equal(2, plan.ListeElements.FindAll(e => e.Name == type).Count);
+            }
+        }
+
+        [Fact]
+        public void UnElementRetireParLeMenuDuPlanRevientDansLaListe()
+        {
+            var db = new mdlDatabase();
+            db.RequeteBase("INSERT INTO Lecteurs (Libelle,IdCentrale,PositionCentrale) VALUES (?,?,?)", "Entrée", 1, 1);
+            db.RequeteBase("INSERT INTO Lecteurs (Libelle,IdCentrale,PositionCentrale) VALUES (?,?,?)", "Sortie", 1, 2);
+            db.RequeteBase("INSERT INTO Plans (Libelle,IdImage) VALUES (?,?)", "RDC", 0);
+            db.Close();
+
+            using (var editeur = new FrmEditionSynoptique())
+            {
+                editeur.Show();
+                ucPlan plan = Champ<List<ucPlan>>(editeur, "ListePlans")[0];
+                Appelle(editeur, "SelectionPlan", plan);
+                Depose(editeur, plan, 0, new Point(40, 50));
+                Depose(editeur, plan, 0, new Point(200, 50));
+                ucElement sortie = plan.ListeElements.Find(e => e.Texte == "Sortie");
+
+                // Clic droit sur l'élément, puis sur le fond du plan : le menu du plan s'ouvre sur l'élément
+                Appelle(sortie, "Element_MouseDown", sortie, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                Appelle(plan, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 300, 250, 0));
+                var ouverture = new System.ComponentModel.CancelEventArgs();
+                Appelle(plan.ContextMenuStrip, "OnOpening", ouverture);
+                Assert.False(ouverture.Cancel);
+                Appelle(plan, "MenuSupprimer_Click", null, EventArgs.Empty);
+
+                Assert.DoesNotContain(sortie, plan.ListeElements);
+                Assert.Equal(1, Dossier.Valeur("SELECT COUNT(*) AS N FROM ElementsPlans WHERE IdPlan = ?", plan.Index));
+                Assert.Equal(0, Dossier.Valeur("SELECT COUNT(*) AS N FROM ElementsPlans WHERE IdPlan = ? AND Libelle = ?", plan.Index, "Sortie"));
+                DataGridView liste = Champ<DataGridView>(editeur, "lstElements");
+                Assert.Equal("Sortie", liste.Rows[0].Cells[1].Value);
+                Assert.Equal(1, liste.Rows.Count);
+                editeur.Close();
             }
         }
 
