@@ -50,21 +50,7 @@ namespace Visor.Tests
         /// </summary>
         static int Valider(FrmMatchPort fiche)
         {
-            int messages = 0;
-            using (var minuterie = new Timer { Interval = 100 })
-            {
-                minuterie.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
-                    {
-                        messages++;
-                        f.DialogResult = DialogResult.OK;
-                    }
-                };
-                minuterie.Start();
-                Clic(fiche, "btnOK_Click");
-            }
-            return messages;
+            return Reponses(DialogResult.OK, () => Clic(fiche, "btnOK_Click")).Count;
         }
 
         [Fact]

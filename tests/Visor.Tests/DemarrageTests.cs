@@ -327,8 +327,8 @@ namespace Visor.Tests
 
                 // Modifier : la fiche du second raccourci, dont le nouveau libellé s'enregistre
                 string libelle = null;
-                UtilisateursTests.Reponses(DialogResult.OK, () => choix("btnModifierRaccourci"),
-                    new KeyValuePair<Type, Action<Form>>(typeof(FrmRaccourci), f =>
+                Reponses(DialogResult.OK, () => choix("btnModifierRaccourci"),
+                    Traite<FrmRaccourci>(f =>
                     {
                         libelle = Champ<TextBox>(f, "txtLibelle").Text;
                         Champ<TextBox>(f, "txtLibelle").Text = "Équipements";
@@ -345,7 +345,7 @@ namespace Visor.Tests
 
                 // Supprimer, confirmé : retiré de la barre, de la télécommande et de la table
                 clicFleche();
-                Assert.Single(UtilisateursTests.Reponses(DialogResult.Yes, () => choix("btnSupprimerRaccourci")));
+                Assert.Single(Reponses(DialogResult.Yes, () => choix("btnSupprimerRaccourci")));
                 Assert.DoesNotContain(second, ElementsDe(barre));
                 Assert.Equal(new[] { "Site" }, ElementsDe(barre).OfType<ToolStripSplitButton>().Select(b => b.Text));
                 FrmTelecommande telecommande = Champ<FrmTelecommande>(main, "Telecommande");

@@ -41,34 +41,6 @@ namespace Visor.Tests
         }
 
         /// <summary>
-        /// Mène l'action ; les fenêtres modales du type donné reçoivent leur traitement dès
-        /// qu'elles s'ouvrent, les messages sont fermés. Rend les fenêtres traitées.
-        /// </summary>
-        static List<Form> Modales<T>(Action action, Action<T> traitement) where T : Form
-        {
-            var traitees = new List<Form>();
-            using (var minuterie = new Timer { Interval = 100 })
-            {
-                minuterie.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !traitees.Contains(f)).ToList())
-                    {
-                        if (f.GetType().Name == "MessageBoxForm")
-                            f.DialogResult = DialogResult.OK;
-                        else if (f is T)
-                        {
-                            traitees.Add(f);
-                            f.BeginInvoke((Action)(() => traitement((T)f)));
-                        }
-                    }
-                };
-                minuterie.Start();
-                action();
-            }
-            return traitees;
-        }
-
-        /// <summary>
         /// Requête enregistrée par FrmRequete sur les colonnes de la grille des résultats ; le
         /// filtre coché est réglé dans FrmCriteresRequete par le traitement donné
         /// </summary>
@@ -78,7 +50,7 @@ namespace Visor.Tests
             Champ<TextBox>(edition, "txtLibelle").Text = libelle;
             edition.Show();
             CheckedListBox filtres = Champ<CheckedListBox>(edition, "lstFiltres");
-            Modales<FrmCriteresRequete>(() => filtres.SetItemChecked(filtres.Items.IndexOf(filtre), true), f => { critere(f); Clic(f, "btnOK_Click"); });
+            Reponses(DialogResult.OK, () => filtres.SetItemChecked(filtres.Items.IndexOf(filtre), true), Traite<FrmCriteresRequete>(f => { critere(f); Clic(f, "btnOK_Click"); }));
             Clic(edition, "btnOK_Click");
             Assert.Equal(DialogResult.OK, edition.DialogResult);
             edition.Dispose();
@@ -195,14 +167,14 @@ namespace Visor.Tests
                 Enregistre(requetes, 1, "Par nom", Langues.GetTraduction("strNom"), f => Champ<CheckBox>(f, "chkDemanderTexte").Checked = true);
 
                 var refus = new List<bool>();
-                Modales<FrmSaisie>(() => Clic(requetes, "btnExecuter_Click"), f =>
+                Reponses(DialogResult.OK, () => Clic(requetes, "btnExecuter_Click"), Traite<FrmSaisie>(f =>
                 {
                     // Texte vide : la saisie reste ouverte
                     Clic(f, "btnOK_Click");
                     refus.Add(f.DialogResult == DialogResult.None);
                     Champ<TextBox>(f, "txtSaisie").Text = "Dup";
                     Clic(f, "btnOK_Click");
-                });
+                }));
                 Assert.Equal(new[] { true }, refus);
                 Assert.Equal("Dupont", Assert.Single(requetes.Liste.Rows.Cast<DataGridViewRow>()).Cells["Nom_Texte"].Value);
             }
@@ -261,7 +233,7 @@ namespace Visor.Tests
                 index = RequeteHistorique(Champ<ucRequetes>(historique, "lstRequetes"));
 
             for (int format = 0; format < 5; format++)
-                Modales<Form>(() => new FrmHistorique(true).ExecutionRequete(index + ",2," + format + "," + dossier + ",0", "", null), f => { });
+                Reponses(DialogResult.OK, () => new FrmHistorique(true).ExecutionRequete(index + ",2," + format + "," + dossier + ",0", "", null));
 
             Dictionary<string, string> fichiers = Directory.GetFiles(dossier).ToDictionary(f => Path.GetExtension(f), f => f);
             Assert.Equal(new[] { ".accdb", ".csv", ".txt", ".xls", ".xml" }, fichiers.Keys.OrderBy(e => e));
@@ -312,7 +284,7 @@ namespace Visor.Tests
                 using (var historique = new FrmHistorique())
                     index = RequeteHistorique(Champ<ucRequetes>(historique, "lstRequetes"));
 
-                Modales<Form>(() => new FrmHistorique(true).ExecutionRequete(index + ",2,1," + dossier + ",1", "dest@localhost,1,1", null), f => { });
+                Reponses(DialogResult.OK, () => new FrmHistorique(true).ExecutionRequete(index + ",2,1," + dossier + ",1", "dest@localhost,1,1", null));
 
                 Assert.True(CentraleSimulee.Attendre(() => { lock (recu) return recu.ToString().Contains("MESSAGE FOLLOWS") && recu.ToString().Contains("--boundary") && recu.ToString().TrimEnd().EndsWith("--"); }));
                 string message;

@@ -40,21 +40,7 @@ namespace Visor.Tests
             Champ<TextBox>(fiche, "txtConfirmerMdp").Text = confirmation;
 
             // Les messages du programme sont fermés dès qu'ils s'ouvrent
-            int messages = 0;
-            using (var minuterie = new Timer { Interval = 100 })
-            {
-                minuterie.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
-                    {
-                        messages++;
-                        f.DialogResult = DialogResult.OK;
-                    }
-                };
-                minuterie.Start();
-                Clic(fiche, "btnOK_Click");
-            }
-            return messages;
+            return Reponses(DialogResult.OK, () => Clic(fiche, "btnOK_Click")).Count;
         }
 
         [Fact]

@@ -193,7 +193,7 @@ namespace Visor.Tests
                 menu(sud.Nodes["LecteursCentrale"].Nodes[0], "modifierLecteur_Click");
                 Assert.Equal("Quai", Champ<TextBox>(main.MdiChildren.OfType<FrmLecteur>().Last(), "txtLibelle").Text);
 
-                UtilisateursTests.Reponses(DialogResult.Yes, () => menu(sud, "supprimerCentrale_Click"));
+                Reponses(DialogResult.Yes, () => menu(sud, "supprimerCentrale_Click"));
                 Assert.Equal(0, Dossier.Valeur("SELECT COUNT(*) AS N FROM Centrales WHERE IdCentrale = ?", idSud));
                 Assert.Equal(1, Dossier.Valeur("SELECT COUNT(*) AS N FROM Centrales"));
                 Assert.Equal(new[] { "Nord" }, arbre.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
