@@ -24,23 +24,6 @@ namespace Visor.Tests
         }
 
         /// <summary>
-        /// Clic sur un bouton : son gestionnaire d'évènement, comme le fait la fenêtre
-        /// </summary>
-
-        /// <summary>
-        /// Session de l'administrateur d'une installation neuve, ouverte par FrmSession
-        /// </summary>
-        static void SessionAdministrateur()
-        {
-            var session = new FrmSession();
-            ComboBox gestionnaires = Champ<ComboBox>(session, "cboGestionnaire");
-            gestionnaires.SelectedIndex = gestionnaires.FindStringExact("Administrateur");
-            Champ<TextBox>(session, "txtMdp").Text = "admin";
-            Clic(session, "btnOK_Click");
-            Assert.Equal(DialogResult.OK, session.DialogResult);
-        }
-
-        /// <summary>
         /// Colonne V de la première ligne d'une requête sur la base des installations, null sans ligne
         /// </summary>
         static string SelectionUnique(string sql, params object[] valeurs)
@@ -134,7 +117,7 @@ namespace Visor.Tests
                     Assert.Equal("SRV-ESSAI", SelectionUnique("SELECT CheminBase AS V FROM Installations WHERE IdInstallation = ? AND SqlServer = 1", installation.Index));
 
                     CurrentInstallation.Installation = installation;
-                    SessionAdministrateur();
+                    Dossier.Session("Administrateur", "admin");
                 }
             }
         }
@@ -211,7 +194,7 @@ namespace Visor.Tests
             db.RequeteBase("INSERT INTO Gestionnaires (Nom,Prenom,Mdp,DoitChangerMdp,DroitChangerMdp,Interdit,DebutValidite,FinValidite,IdProfil) VALUES (?,?,?,?,?,?,?,?,?)", "Accueil", "", "hall", 0, 0, 0, new DateTime(2000, 1, 1), new DateTime(2000, 1, 1), profil);
             db.Close();
 
-            SessionAdministrateur();
+            Dossier.Session("Administrateur", "admin");
             var main = new MDIMain();
             try
             {
@@ -219,12 +202,7 @@ namespace Visor.Tests
                 Assert.True(Champ<ToolStripMenuItem>(main, "btnQuitter").Enabled);
                 Assert.True(Champ<ToolStripSplitButton>(main, "btnAdministration").Available);
 
-                var session = new FrmSession();
-                ComboBox gestionnaires = Champ<ComboBox>(session, "cboGestionnaire");
-                gestionnaires.SelectedIndex = gestionnaires.FindStringExact("Accueil");
-                Champ<TextBox>(session, "txtMdp").Text = "hall";
-                Clic(session, "btnOK_Click");
-                Assert.Equal(DialogResult.OK, session.DialogResult);
+                Dossier.Session("Accueil", "hall");
                 Appelle(main, "MiseAJourDroits");
 
                 Assert.False(Champ<ToolStripMenuItem>(main, "btnQuitter").Enabled);
@@ -234,7 +212,7 @@ namespace Visor.Tests
             finally
             {
                 // Seul un gestionnaire qui a le droit FermetureLogiciel ferme le programme
-                SessionAdministrateur();
+                Dossier.Session("Administrateur", "admin");
                 main.Close();
             }
             Assert.True(main.IsDisposed);
@@ -243,7 +221,7 @@ namespace Visor.Tests
         [Fact]
         public void UnRaccourciSEnregistreSeModifieEtOuvreSaFenetreDepuisLaBarreEtLaTelecommande()
         {
-            SessionAdministrateur();
+            Dossier.Session("Administrateur", "admin");
             var main = new MDIMain();
             try
             {
@@ -301,7 +279,7 @@ namespace Visor.Tests
             db.RequeteBase("INSERT INTO Raccourcis (Libelle,Type,Parametre1) VALUES (?,?,?)", "Site", 0, "0");
             db.RequeteBase("INSERT INTO Raccourcis (Libelle,Type,Parametre1) VALUES (?,?,?)", "État", 0, "1");
             db.Close();
-            SessionAdministrateur();
+            Dossier.Session("Administrateur", "admin");
             var main = new MDIMain();
             try
             {
@@ -452,7 +430,7 @@ namespace Visor.Tests
         [Fact]
         public void LeNiveauDeSecuriteSEnregistreMaisPasAvecUnDroitEnLecture()
         {
-            SessionAdministrateur();
+            Dossier.Session("Administrateur", "admin");
             using (var niveau = new FrmNiveauSecurite())
             {
                 niveau.Show();
@@ -476,7 +454,7 @@ namespace Visor.Tests
         [Fact]
         public void LeMotDePasseChangeSeulementAvecLAncienEtUneConfirmationIdentique()
         {
-            SessionAdministrateur();
+            Dossier.Session("Administrateur", "admin");
             using (var mdp = new FrmModificationMdp())
             {
                 TextBox ancien = Champ<TextBox>(mdp, "txtAncienMdp"), nouveau = Champ<TextBox>(mdp, "txtNouveauMdp");

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using static Visor.Tests.Prive;
 
 namespace Visor.Tests
 {
@@ -36,6 +39,19 @@ namespace Visor.Tests
             string nom = "Ins" + Guid.NewGuid().ToString("N") + ".accdb";
             File.Copy(Path.Combine(dossier, "TemplateIns.accdb"), Path.Combine(dossier, nom));
             CurrentInstallation.Installation = new Installation(1, "Essai", false, false, dossier, dossier + "\\" + nom, dossier + "\\", null, 0, "", "");
+        }
+
+        /// <summary>
+        /// Session du gestionnaire donné, ouverte par FrmSession
+        /// </summary>
+        public static void Session(string nom, string mdp)
+        {
+            var session = new FrmSession();
+            ComboBox gestionnaires = Champ<ComboBox>(session, "cboGestionnaire");
+            gestionnaires.SelectedIndex = gestionnaires.FindStringExact(nom);
+            Champ<TextBox>(session, "txtMdp").Text = mdp;
+            Clic(session, "btnOK_Click");
+            Assert.Equal(DialogResult.OK, session.DialogResult);
         }
 
         /// <summary>

@@ -18,16 +18,6 @@ namespace Visor.Tests
             Dossier.InstallationAccess();
         }
 
-        internal static void Session(string nom, string mdp)
-        {
-            var session = new FrmSession();
-            ComboBox gestionnaires = Champ<ComboBox>(session, "cboGestionnaire");
-            gestionnaires.SelectedIndex = gestionnaires.FindStringExact(nom);
-            Champ<TextBox>(session, "txtMdp").Text = mdp;
-            Clic(session, "btnOK_Click");
-            Assert.Equal(DialogResult.OK, session.DialogResult);
-        }
-
         /// <summary>
         /// Saisie d'un gestionnaire dans FrmGestionnaire puis OK ; rend le nombre de messages affichés
         /// </summary>
@@ -46,7 +36,7 @@ namespace Visor.Tests
         [Fact]
         public void UnProfilLimiteEtSonGestionnaireOuvrentUneSessionQuiSuitSesDroits()
         {
-            Session("Administrateur", "admin");
+            Dossier.Session("Administrateur", "admin");
             var main = new MDIMain();
             try
             {
@@ -79,7 +69,7 @@ namespace Visor.Tests
                 Assert.Equal("Accueil", fiche.Gestionnaire.Profil);
 
                 // Session du gestionnaire : ses droits remplacent ceux de l'administrateur
-                Session("Martin", "hall");
+                Dossier.Session("Martin", "hall");
                 Assert.True(Droits.Groupes && Droits.IsReadOnly("FrmGroupes"));
                 Assert.True(Droits.IsTotalControl("FrmPlagesHoraires"));
                 Assert.False(Droits.ConfigurationSite || Droits.Profils || Droits.IsAutorized("FermetureLogiciel"));
@@ -112,7 +102,7 @@ namespace Visor.Tests
             finally
             {
                 // Seul un gestionnaire qui a le droit FermetureLogiciel ferme le programme
-                Session("Administrateur", "admin");
+                Dossier.Session("Administrateur", "admin");
                 main.Close();
             }
         }
@@ -140,7 +130,7 @@ namespace Visor.Tests
         [Fact]
         public void DesMotsDePasseDifferentsSontRefusesEtRienNEstEnregistre()
         {
-            Session("Administrateur", "admin");
+            Dossier.Session("Administrateur", "admin");
             var fiche = new FrmGestionnaire(0);
             Assert.Equal(1, SaisieGestionnaire(fiche, "Durand", "Administrateur", "secret", "secreT"));
             Assert.NotEqual(DialogResult.OK, fiche.DialogResult);

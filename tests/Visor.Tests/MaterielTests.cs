@@ -175,7 +175,7 @@ namespace Visor.Tests
             int idSud = db.GetIndex("Centrales", "IdCentrale");
             db.RequeteBase("INSERT INTO Lecteurs (Libelle,IdCentrale,PositionCentrale) VALUES (?,?,?)", "Quai", idSud, 1);
             db.Close();
-            GestionnairesTests.Session("Administrateur", "admin");
+            Dossier.Session("Administrateur", "admin");
             var main = new MDIMain();
             try
             {

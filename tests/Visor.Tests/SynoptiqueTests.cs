@@ -26,11 +26,7 @@ namespace Visor.Tests
                 File.Copy(fichier, Path.Combine(Dossier.Preparer(), "Icons", Path.GetFileName(fichier)), true);
             ImagesPlans.Liste.Clear();
             // Session de l'administrateur : droits complets sur le synoptique
-            var session = new FrmSession();
-            ComboBox gestionnaires = Champ<ComboBox>(session, "cboGestionnaire");
-            gestionnaires.SelectedIndex = gestionnaires.FindStringExact("Administrateur");
-            Champ<TextBox>(session, "txtMdp").Text = "admin";
-            Appelle(session, "btnOK_Click", null, EventArgs.Empty);
+            Dossier.Session("Administrateur", "admin");
         }
 
         /// <summary>
