@@ -22,7 +22,7 @@ namespace Visor.Tests
         public AutomatismesTests()
         {
             Dossier.InstallationAccess();
-            typeof(srvCommunication).GetField("Arret", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            CentraleSimulee.LeveArret();
             TypeEvenements.Chargement();
 
             var db = new mdlDatabase();
@@ -44,17 +44,14 @@ namespace Visor.Tests
         {
             serveur.ChargementCentrales();
             Centrale centrale = srvCommunication.lstCentrales[0];
-            Assert.True(CentraleSimulee.Attendre(() => centrale.Statut == Centrale.Statuts.Nominale && !centrale.BesoinMAJ), "statut " + centrale.Statut);
+            Assert.True(CentraleSimulee.Configuree(centrale), "statut " + centrale.Statut);
             return centrale;
         }
 
         public void Dispose()
         {
-            serveur.ArretCommunication();
+            CentraleSimulee.Arret(serveur);
             simulee.Dispose();
-            Thread.Sleep(300);
-            srvCommunication.lstCentrales.Clear();
-            srvCommunication.lstOperations.Clear();
         }
 
         static void Choisir(ComboBox combo, int index)

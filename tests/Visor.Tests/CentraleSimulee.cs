@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 
 namespace Visor.Tests
@@ -86,6 +87,34 @@ namespace Visor.Tests
                 Thread.Sleep(50);
             }
             return true;
+        }
+
+        /// <summary>
+        /// Le programme ne démarre la communication qu'une fois par processus : l'arrêt de l'essai précédent est levé
+        /// </summary>
+        public static void LeveArret()
+        {
+            typeof(srvCommunication).GetField("Arret", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        }
+
+        /// <summary>
+        /// Arrête la communication comme MDIMain à sa fermeture ; les listes statiques sont vidées pour l'essai suivant
+        /// </summary>
+        public static void Arret(srvCommunication serveur)
+        {
+            serveur.ArretCommunication();
+            Thread.Sleep(300);
+            srvCommunication.lstCentrales.Clear();
+            srvCommunication.lstOperations.Clear();
+            CurrentInstallation.ErreurDongle = false;
+        }
+
+        /// <summary>
+        /// Attend que la centrale soit connectée et configurée
+        /// </summary>
+        public static bool Configuree(Centrale centrale)
+        {
+            return Attendre(() => centrale.Statut == Centrale.Statuts.Nominale && !centrale.BesoinMAJ);
         }
 
         public void Dispose()

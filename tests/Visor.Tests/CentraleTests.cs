@@ -23,8 +23,7 @@ namespace Visor.Tests
         public CentraleTests()
         {
             Dossier.InstallationAccess();
-            // Le programme ne démarre la communication qu'une fois par processus : l'arrêt de l'essai précédent est levé
-            typeof(srvCommunication).GetField("Arret", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            CentraleSimulee.LeveArret();
             TypeEvenements.Chargement();
 
             var db = new mdlDatabase();
@@ -51,19 +50,14 @@ namespace Visor.Tests
             serveur.ChargementCentrales();
             Centrale centrale = srvCommunication.lstCentrales[0];
             if (connectee)
-                Assert.True(CentraleSimulee.Attendre(() => centrale.Statut == Centrale.Statuts.Nominale && !centrale.BesoinMAJ), "statut " + centrale.Statut);
+                Assert.True(CentraleSimulee.Configuree(centrale), "statut " + centrale.Statut);
             return centrale;
         }
 
         public void Dispose()
         {
-            // Comme MDIMain à sa fermeture ; les listes statiques sont vidées pour l'essai suivant
-            serveur.ArretCommunication();
+            CentraleSimulee.Arret(serveur);
             simulee.Dispose();
-            Thread.Sleep(300);
-            srvCommunication.lstCentrales.Clear();
-            srvCommunication.lstOperations.Clear();
-            CurrentInstallation.ErreurDongle = false;
         }
 
         [Fact]

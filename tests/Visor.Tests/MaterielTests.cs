@@ -21,18 +21,15 @@ namespace Visor.Tests
         public MaterielTests()
         {
             Dossier.InstallationAccess();
-            typeof(srvCommunication).GetField("Arret", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            CentraleSimulee.LeveArret();
             TypeEvenements.Chargement();
             Lecteurs.Liste.Clear();
         }
 
         public void Dispose()
         {
-            serveur.ArretCommunication();
+            CentraleSimulee.Arret(serveur);
             simulee.Dispose();
-            Thread.Sleep(300);
-            srvCommunication.lstCentrales.Clear();
-            srvCommunication.lstOperations.Clear();
         }
 
         /// <summary>
@@ -52,7 +49,7 @@ namespace Visor.Tests
             Clic(fiche, "btnOK_Click");
             Assert.Equal(1, site.Nodes.Count);
             Centrale centrale = srvCommunication.lstCentrales[0];
-            Assert.True(CentraleSimulee.Attendre(() => centrale.Statut == Centrale.Statuts.Nominale && !centrale.BesoinMAJ), "statut " + centrale.Statut);
+            Assert.True(CentraleSimulee.Configuree(centrale), "statut " + centrale.Statut);
             return site.Nodes[0];
         }
 
@@ -115,7 +112,7 @@ namespace Visor.Tests
             Lecteurs.Chargement();
             serveur.ChargementCentrales();
             Centrale centrale = srvCommunication.lstCentrales[0];
-            Assert.True(CentraleSimulee.Attendre(() => centrale.Statut == Centrale.Statuts.Nominale && !centrale.BesoinMAJ));
+            Assert.True(CentraleSimulee.Configuree(centrale));
             Assert.Equal("01", simulee.Controle("flash 193509 1"));         // utilisateur 2, octet FlagRazAPB
 
             simulee.Controle("evt 10 1 99 1");

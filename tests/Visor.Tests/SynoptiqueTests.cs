@@ -194,7 +194,7 @@ namespace Visor.Tests
             using (var simulee = new CentraleSimulee())
             {
                 var serveur = new srvCommunication();
-                typeof(srvCommunication).GetField("Arret", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+                CentraleSimulee.LeveArret();
                 TypeEvenements.Chargement();
                 var db = new mdlDatabase();
                 db.RequeteBase("INSERT INTO Centrales (Libelle,AdresseIP,PortIP) VALUES (?,?,?)", "Simulée", "127.0.0.1", simulee.Port);
@@ -216,7 +216,7 @@ namespace Visor.Tests
                 try
                 {
                     Centrale centrale = srvCommunication.lstCentrales[0];
-                    Assert.True(CentraleSimulee.Attendre(() => centrale.Statut == Centrale.Statuts.Nominale && !centrale.BesoinMAJ));
+                    Assert.True(CentraleSimulee.Configuree(centrale));
 
                     // Ouverture sur le plan RDC, comme un raccourci vers ce plan
                     using (var synoptique = new FrmSynoptique(idPlan))
@@ -249,11 +249,7 @@ namespace Visor.Tests
                 }
                 finally
                 {
-                    serveur.ArretCommunication();
-                    Thread.Sleep(300);
-                    srvCommunication.lstCentrales.Clear();
-                    srvCommunication.lstOperations.Clear();
-                    CurrentInstallation.ErreurDongle = false;
+                    CentraleSimulee.Arret(serveur);
                 }
             }
         }

@@ -147,7 +147,7 @@ namespace Visor.Tests
             using (var simulee = new CentraleSimulee())
             {
                 var serveur = new srvCommunication();
-                typeof(srvCommunication).GetField("Arret", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+                CentraleSimulee.LeveArret();
                 TypeEvenements.Chargement();
                 var db = new mdlDatabase();
                 db.RequeteBase("INSERT INTO Centrales (Libelle,AdresseIP,PortIP) VALUES (?,?,?)", "Simulée", "127.0.0.1", simulee.Port);
@@ -161,7 +161,7 @@ namespace Visor.Tests
                 var assistant = new FrmAssistantCreationUtilisateurs(true);
                 try
                 {
-                    Assert.True(CentraleSimulee.Attendre(() => centrale.Statut == Centrale.Statuts.Nominale && !centrale.BesoinMAJ));
+                    Assert.True(CentraleSimulee.Configuree(centrale));
                     assistant.Show();
                     ListBox liste = Champ<ListBox>(assistant, "lstIdentifiants");
 
@@ -195,11 +195,7 @@ namespace Visor.Tests
                 finally
                 {
                     assistant.Close();
-                    serveur.ArretCommunication();
-                    Thread.Sleep(300);
-                    srvCommunication.lstCentrales.Clear();
-                    srvCommunication.lstOperations.Clear();
-                    CurrentInstallation.ErreurDongle = false;
+                    CentraleSimulee.Arret(serveur);
                 }
             }
         }
