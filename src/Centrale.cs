@@ -459,23 +459,33 @@ namespace Visor
             BesoinMAJ = false;
             CreationImage();
 
-            MajEffectuee = false;
-
             // Mise à jour des automatismes
             if (!MiseAjourAutomatismes())
+            {
+                BesoinMAJ = true;
                 return;
+            }
 
             // Mise à jour de la centrale (paramètres, listes de jours, groupes)
             if (!MiseAJourCentrale())
+            {
+                BesoinMAJ = true;
                 return;
+            }
 
             // Mise à jour des identifiants
             if (!MiseAJourIdentifiants())
+            {
+                BesoinMAJ = true;
                 return;
+            }
 
             // Mise à jour de la date de dernière programmation
             if (!MiseAJourDateDerniereProg())
+            {
+                BesoinMAJ = true;
                 return;
+            }
 
             // The image file is only rewritten and the unit only told to apply the changes when at
             // least one block was actually sent.
@@ -485,7 +495,12 @@ namespace Visor
 
                 // Demande de mise à jour de la centrale
                 if (!DemandeMajCentrale())
+                {
+                    BesoinMAJ = true;
                     return;
+                }
+
+                MajEffectuee = false;
             }
 
             UpdateStatut(Statuts.Nominale);
