@@ -315,10 +315,10 @@ namespace Visor
 
 			if (frmMatchPort.ShowDialog () == DialogResult.OK)
 			{
-				SetInfoMatchPort (matchPort.AdresseIP, matchPort.Host.ToString (), frmMatchPort.StringXML);
 				// The module needs time to apply the uploaded configuration, so the next search
 				// waits 12 seconds before probing.
-				Pause = 12000;
+				if (SetInfoMatchPort (matchPort.AdresseIP, matchPort.Host.ToString (), frmMatchPort.StringXML))
+					Pause = 12000;
 				Rechercher ();
 			}
 		}
@@ -456,6 +456,8 @@ namespace Visor
 			catch (Exception ex)
 			{
 				Console.WriteLine(ex.Message);
+				if (DoDeleteRoute) DeleteRoute (ip);
+				return false;
 			}
 
 			if (DoDeleteRoute) DeleteRoute (ip);
