@@ -175,9 +175,10 @@ namespace Visor
         void UpdateControls()
         {
             // The limits of 4 conditions and 2 actions match the Condition1-4 and Action1-2
-            // columns. Reverse actions have no limit here, yet only two are saved.
+            // columns. Reverse actions are limited to 2 as well, matching ActionContraire1-2.
             this.btnAjouterCondition.Enabled = (this.ucConditions.ConditionCount < 4);
             this.btnAction.Enabled = (this.ucActions.ActionCount < 2);
+            this.btnActionsContraires.Enabled = (this.ucActionsContraires.ActionCount < 2);
         }
 
         private void btnAction_Click(object sender, EventArgs e)
@@ -262,14 +263,16 @@ namespace Visor
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             finally
             {
                 database.Close();
             }
 
-            // Panels are refreshed even when an exception was caught and logged above; only a
-            // false return from the query skips it.
+            // Panels are refreshed only after a successful save; an exception or a false return
+            // from the query skips it.
             srvCommunication.MajCentrales();
 
             this.Close();
