@@ -187,6 +187,9 @@ namespace Visor
 			if (CaptureInfo != null)
 			{
 				CaptureInfo.PreviewWindow = null;
+				CaptureInfo.FrameCaptureComplete -= new Capture.FrameCapHandler(FrameCaptureComplete);
+				CaptureInfo.Stop();
+				CaptureInfo.Dispose();
 			}
 			CaptureInfo = new Capture(VideoInput, AudioInput);
 			// The preview and capture use 320 by 240 frames.

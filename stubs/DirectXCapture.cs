@@ -71,6 +71,26 @@ namespace DirectX.Capture
             FrameCaptureComplete(frame);
         }
 
+        /// <summary>
+        /// Arrête l'aperçu
+        /// </summary>
+        public void Stop()
+        {
+            PictureBox apercu = PreviewWindow as PictureBox;
+            if (apercu != null)
+                apercu.Image = null;
+        }
+
+        /// <summary>
+        /// Libère la caméra : plus aucune image n'est rendue
+        /// </summary>
+        public void Dispose()
+        {
+            Stop();
+            PreviewWindow = null;
+            FrameCaptureComplete = null;
+        }
+
         private Bitmap ImageBlanche()
         {
             Bitmap image = new Bitmap(FrameSize.Width, FrameSize.Height);
