@@ -879,6 +879,7 @@ namespace Visor
                 // A failure here leaves the form open, possibly with only part of the rows already
                 // written.
                 Console.WriteLine(E.ToString());
+                MessageBox.Show(E.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
