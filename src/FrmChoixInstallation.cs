@@ -499,9 +499,8 @@ namespace Visor
                 p.StartInfo.UseShellExecute = false;
                 p.Start();
 
-                // Waits at most 10 seconds. The existence check that follows runs after that delay
-                // whether or not 7z has finished.
-                p.WaitForExit(10000);
+                // Waits for 7z to finish before the existence check that follows.
+                p.WaitForExit();
 
                 return File.Exists(fichierZip);
             }
@@ -530,7 +529,7 @@ namespace Visor
                 p.StartInfo.UseShellExecute = false;
                 p.Start();
 
-                p.WaitForExit(10000);
+                p.WaitForExit();
 
                 // Verif que le fichier est bien un archive
                 String[] reps = Directory.GetDirectories(repertoire);
@@ -713,7 +712,10 @@ namespace Visor
                     }
                 }
                 // Suppression du répertoire
-                Directory.Delete(installation.CheminInstallation, true);
+                if (Directory.Exists(installation.CheminInstallation))
+                {
+                    Directory.Delete(installation.CheminInstallation, true);
+                }
             }
 
             // On supprime l'ligne correspondante dans la base d'installation
