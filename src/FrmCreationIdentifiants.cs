@@ -237,7 +237,10 @@ namespace Visor
 				}
 				FrmProgression.InvokeFinOperation();
 			}
-			catch (Exception ex) { Console.WriteLine(ex.ToString()); }
+			catch (Exception ex) {
+				Console.WriteLine(ex.ToString());
+				FrmProgression.InvokeFinOperation();
+			}
 			finally {
 				BdD.Close();
 			}
