@@ -19,9 +19,9 @@ namespace Visor
             this.PositionLecteur = positionLecteur;
             this.TypeLecteur = typeLecteur;
             this.txtType.Text = libelle;
-            // The handler is static and adds one subscriber for each form created. Every earlier
-            // dialog's EndOfDetection stays subscribed and also runs on each Invoke.
-            EndOfDetectionDelagate += new EndOfDetectionDelagateHandler(EndOfDetection);
+            // The handler is static and holds only the EndOfDetection of the most recently
+            // created dialog.
+            EndOfDetectionDelagate = new EndOfDetectionDelagateHandler(EndOfDetection);
             pBase = this;
         }
         private void btnDemarrer_Click(object sender, EventArgs e)
