@@ -562,7 +562,7 @@ namespace Visor
             if (elt.Index == 0)
             {
                 return "INSERT INTO ElementsPlans (Libelle,Type,X,Y,IndexElement,IdPlan,IdImage1,IdImage2,IdImage3,IdImage4,IdImage5,IdImage6,Police,TaillePolice,Gras,Souligne,Italic,Couleur,LargeurImage,HauteurImage,CouleurTexte,PositionFrmEvenement) " +
-                            "VALUES ('" + Echappe(elt.Texte) + "','" + Echappe(elt.Name) + "'," + 0 + "," + 0 + "," + 0 + "," + 0 + "," + elt.Image1.Index + "," + elt.Image2.Index + "," + elt.Image3.Index + "," + elt.Image4.Index + "," + elt.Image5.Index + "," + elt.Image6.Index + ",'" + Echappe(elt.Police.Name) + "'," + ((int)elt.Police.SizeInPoints) + "," + ((elt.Police.Bold) ? "1" : "0") + "," + ((elt.Police.Underline) ? "1" : "0") + "," + ((elt.Police.Italic) ? "1" : "0") + "," + elt.BackColor.ToArgb() + "," + elt.ImageSize.Width + "," + elt.ImageSize.Height + "," + elt.CouleurTexte.ToArgb() + "," + 0 + ")";
+                            "VALUES ('" + Echappe(elt.Texte) + "','" + Echappe(elt.Name) + "'," + 0 + "," + 0 + "," + 0 + "," + 0 + "," + elt.Image1.Index + "," + elt.Image2.Index + "," + elt.Image3.Index + "," + elt.Image4.Index + "," + elt.Image5.Index + "," + elt.Image6.Index + ",'" + Echappe(elt.Police.Name) + "'," + ((int)elt.Police.SizeInPoints) + "," + ((elt.Police.Bold) ? "1" : "0") + "," + ((elt.Police.Underline) ? "1" : "0") + "," + ((elt.Police.Italic) ? "1" : "0") + "," + elt.BackColor.ToArgb() + "," + elt.ImageSize.Width + "," + elt.ImageSize.Height + "," + elt.CouleurTexte.ToArgb() + "," + (int)elt.PositionFrmEvenement + ")";
             }
             else
             {
