@@ -103,8 +103,10 @@ namespace Visor
 			// The oldest event is at index 0 and is dropped after each add, so at most 50 are
 			// kept.
 			if (ListeEvts.Count > 50) {
-				panel1.Controls.Remove(ListeEvts[0]);
+				ucTabPage oldTabPage = ListeEvts[0];
+				panel1.Controls.Remove(oldTabPage);
 				ListeEvts.RemoveAt(0);
+				oldTabPage.Dispose();
 			}
 
 			// The newest event is selected, so only the left button can be enabled.
@@ -141,7 +143,11 @@ namespace Visor
 
 	private void FrmEvenementSynoptique_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
 	{
-		// Cancelling the close keeps this instance alive for later events; the events are cleared
+		if (e.CloseReason == CloseReason.WindowsShutDown || e.CloseReason == CloseReason.ApplicationExitCall
+			|| e.CloseReason == CloseReason.TaskManagerClosing || e.CloseReason == CloseReason.FormOwnerClosing) {
+			return;
+		}
+		// Otherwise, cancelling the close keeps this instance alive for later events; the events are cleared
 		// and the window is only hidden.
 		e.Cancel = true;
 		panel1.Controls.Clear();
