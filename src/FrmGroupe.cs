@@ -247,7 +247,10 @@ namespace Visor
 						"INSERT INTO Groupes (IdGroupe,Libelle,Interdit,CompteurMax,ValeurCompteur,IdDelaiTransit) VALUES (" + Groupe.Index
 						+ ",'" + libelleSql + "'," + (Groupe.Interdit ? 1 : 0) + "," + Groupe.CompteurMax + ","
 						+ Groupe.ValeurCompteur + "," + 0 + ")"))
+					{
+						Groupe.Index = 0;
 						return;
+					}
 
 					Parametres.IncIndex("Groupes");
 				}
@@ -276,15 +279,15 @@ namespace Visor
 			catch (Exception E)
 			{
 				Console.WriteLine(E.ToString());
+				return;
 			}
 			finally
 			{
 				database.Close();
 			}
 
-			// This runs even when an exception was caught and logged, or after a failed
-			// INSERT/UPDATE returned early? No: the early returns skip it, but a caught exception
-			// still reaches here and closes the dialog with OK.
+			// This runs only when the save completed: the early returns after a failed
+			// INSERT/UPDATE and a caught exception both skip it.
 			srvCommunication.MajCentrales();
 			DialogResult = DialogResult.OK;
 		}
@@ -389,8 +392,15 @@ namespace Visor
 			{
 				// cboPlage and ColPlageHoraire share positions, so the same index updates both
 				// after an edit.
+				string ancienLibelle = ((PlageHoraire) cboPlage.SelectedItem).Libelle;
 				cboPlage.Items[cboPlage.SelectedIndex] = frmPlage.PlageHoraire;
 				ColPlageHoraire.Items[cboPlage.SelectedIndex] = frmPlage.PlageHoraire.Libelle;
+
+				foreach (DataGridViewRow ligne in lstLecteursPlages.Rows)
+				{
+					if (Equals(ligne.Cells[2].Value, ancienLibelle))
+						ligne.Cells[2].Value = frmPlage.PlageHoraire.Libelle;
+				}
 			}
 		}
 
