@@ -141,6 +141,7 @@ namespace Visor
 			}
 			catch
 			{
+				return;
 			}
 			finally
 			{
