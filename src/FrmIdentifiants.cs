@@ -191,10 +191,10 @@ namespace Visor
                     mdlDatabase laSource = new mdlDatabase();
                     try
                     {
-                        laSource.Requete(RequeteActuelle);
-                        // Cleared before reading, so a filter change made during the read is seen
-                        // as a new request.
-                        RequeteActuelle = "";
+                        // Taken and cleared in one step before reading, so a filter change made
+                        // during the query or the read is seen as a new request.
+                        string requete = Interlocked.Exchange(ref RequeteActuelle, "");
+                        laSource.Requete(requete);
                         while (laSource.Read())
                         {
                             // A newer query abandons this read. The outer loop then clears the
