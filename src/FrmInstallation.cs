@@ -441,7 +441,11 @@ namespace Visor
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             finally
             {
                 db.Close();
@@ -480,6 +484,13 @@ namespace Visor
 
             try
             {
+                MessageBox.Show(Langues.GetTraduction("strChoixEmplementCommun"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+                FolderBrowserDialog d = new FolderBrowserDialog();
+                d.SelectedPath = Parametres.CurrentDirectory;
+                if (d.ShowDialog(this) != DialogResult.OK)
+                    return;
+
                 // Teste si la base est déjà présente
                 if (db.Open)
                 {
@@ -494,13 +505,6 @@ namespace Visor
                 else
                     db = new mdlDatabase(DataBaseTypes.SQLServer, txtChemin.Text, Installation.Login, Installation.Password, Installation.Authentification, true, false);
 
-
-                MessageBox.Show(Langues.GetTraduction("strChoixEmplementCommun"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
-
-                FolderBrowserDialog d = new FolderBrowserDialog();
-                d.SelectedPath = Parametres.CurrentDirectory;
-                if (d.ShowDialog(this) != DialogResult.OK)
-                    return;
 
                 string sql = d.SelectedPath + @"\Backup.sql";
                 string backup = RepRestauration + @"\Backup.sql";
@@ -535,7 +539,10 @@ namespace Visor
                 if (sql != backup)
                     File.Delete(sql);
             }
-            catch{}
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 if(db.Open)
