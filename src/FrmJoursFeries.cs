@@ -90,13 +90,13 @@ namespace Visor
 			catch (Exception ex)
 			{
 				Console.WriteLine(ex.ToString());
+				return;
 			}
 			finally
 			{
 				db.Close();
 			}
-			// The control units are updated even if the save threw, but not when RequeteBase
-			// reports failure.
+			// The control units are updated only when the save succeeded.
 			srvCommunication.MajCentrales();
 			this.DialogResult = DialogResult.OK;
 		}
@@ -113,10 +113,10 @@ namespace Visor
 				// current UI region; if that name is absent IndexOf returns -1 and Substring
 				// throws, which the catch below swallows.
 				strVCalendar = strVCalendar.Substring(strVCalendar.IndexOf(strLanguageNativeName));
-				// The header line is skipped; the second argument is an index into the remaining
-				// text but is used as a length, so a section that runs past the end of the text
-				// throws.
-				strVCalendar = strVCalendar.Substring(strVCalendar.IndexOf("\n") + 1, strVCalendar.IndexOf("["));
+				// The header line is skipped and the text is cut at the next section, if any.
+				strVCalendar = strVCalendar.Substring(strVCalendar.IndexOf("\n") + 1);
+				if (strVCalendar.IndexOf("[") >= 0)
+					strVCalendar = strVCalendar.Substring(0, strVCalendar.IndexOf("["));
 				foreach (string strDate in strVCalendar.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					// Each line is taken as text, then a comma, then a date; only the part after
