@@ -230,7 +230,10 @@ namespace Visor
 					// after the INSERT succeeds, so a cancelled or failed save consumes no number.
 					ListeJoursSpeciaux.Index = database.GetIndexListeJours();
 					if(!database.RequeteBase("INSERT INTO ListesJoursSpeciaux (IdListeJoursSpeciaux,Libelle,ListeJours) VALUES (" + ListeJoursSpeciaux.Index + ",'" + ListeJoursSpeciaux.Libelle.Replace("'", "''") + "','" + ListeJoursSpeciaux.ListePeriodes + "')"))
+					{
+						ListeJoursSpeciaux.Index = 0;
 						return;
+					}
 					// On incrémente le prochain index lors de l'enregistrement
 					Parametres.IncIndex("ListesJoursSpeciaux");
 				}
@@ -243,13 +246,15 @@ namespace Visor
 			catch (Exception ex)
 			{
 			    Console.WriteLine(ex.ToString());
+			    MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			    return;
 			}
 			finally
 			{				
 				database.Close();
 			}
-			// After a caught exception, execution still reaches this line, so the controllers are
-			// updated and the dialog closes with OK.
+			// Only a save that completes without an exception reaches this line, so the controllers
+			// are updated and the dialog closes with OK.
 			srvCommunication.MajCentrales();
 			DialogResult = DialogResult.OK;
 		}	
