@@ -585,6 +585,8 @@ namespace Visor
                 catch (Exception Ex)
                 {
                     Console.WriteLine(Ex.ToString());
+                    MessageBox.Show(Ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    btnOK.Enabled = false;
                 }
                 finally
                 {
@@ -732,13 +734,15 @@ namespace Visor
             catch (Exception Ex)
             {
                 Console.WriteLine(Ex.ToString());
+                MessageBox.Show(Ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             finally
             {
                 bd.Close();
             }
 
-            // Runs even after an exception in the block above, but not after the early returns.
+            // Not reached after an exception in the block above or after the early returns.
             srvCommunication.MajCentrales();
             this.Close();
         }
