@@ -423,9 +423,11 @@ namespace Visor
                         + "','" + (this.cboAffichage.SelectedIndex == (int)(FrmPlage.TypePlage.Détaillée) ? creneaux[6] : this.cboAffichage.SelectedIndex == (int)(FrmPlage.TypePlage.SemaineWE) ? creneaux[5] : creneaux[0])
                         + "', 1,'" + creneaux[7] + "'," + (indexListeJours2) + ",'" + (indexListeJours2 > 0 ? creneaux[8] : "") + "')");
 
-                    // On a failed query the dialog stays open and controllers are not notified.
+                    // On a failed query the dialog stays open, the index goes back to 0 and controllers
+                    // are not notified.
                     if (!bRequete)
                     {
+                        this.PlageHoraire.Index = 0;
                         return;
                     }
 
@@ -454,9 +456,11 @@ namespace Visor
             {
                 Console.WriteLine(ex.ToString());
 
-                // After an exception the code still falls through to the notify and OK lines
-                // below, so this Cancel is overwritten.
+                // After an exception the dialog closes with Cancel and controllers are not
+                // notified.
                 this.DialogResult = DialogResult.Cancel;
+
+                return;
             }
             finally
             {
