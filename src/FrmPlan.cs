@@ -95,6 +95,7 @@ namespace Visor
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                MessageBox.Show(ex.Message);
             }
             finally
             {
