@@ -526,6 +526,7 @@ namespace Visor
             {
                 if (!TestAdresseMail(row.Cells[0].Value.ToString()))
                 {
+                    lstContacts.CurrentCell = row.Cells[0];
                     row.Cells[0].Selected = true;
                     lstContacts.BeginEdit(true);
                     return false;
