@@ -58,8 +58,8 @@ namespace Visor
 					{
 						return false;
 					}
-					// Upper bound only: a negative number such as -5 still passes.
-					if (Valeur > 65535)
+					// The counter must lie between 0 and 65535.
+					if (Valeur < 0 || Valeur > 65535)
 					{
 						return false;
 					}
