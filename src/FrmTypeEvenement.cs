@@ -366,10 +366,9 @@ namespace Visor
                     int numero = (int)row.Cells[0].Value;
                     string libelle = row.Cells[1].Value.ToString();
                     Color couleur = row.Cells[1].Style.ForeColor;
-                    // The in-memory type is updated before the database row. If a database update
-                    // throws, the catch swallows it, the types already set stay changed, and
+                    // The database row is updated before the in-memory type. If a database update
+                    // throws, the error is shown, the types already saved stay changed, and
                     // DialogResult is not set, so the window stays open.
-                    TypeEvenements.Set(numero, libelle, couleur.ToArgb(),(bool)row.Cells[2].Value,(bool)row.Cells[3].Value,(bool)row.Cells[4].Value, (bool)row.Cells[5].Value, (int)row.Cells[6].Value);
                     
                     //MAJ de la DB
                     db.RequeteBase("UPDATE TypeEvenements SET Libelle = '" + row.Cells[1].Value.ToString().Replace("'", "''") +
@@ -380,11 +379,15 @@ namespace Visor
                         ",AfficherSynoptique = " + ((bool)row.Cells[5].Value ? "1" : "0") +
                         ",DelaiPurge = " + row.Cells[6].Value.ToString() + 
                         " WHERE Numero = " + row.Cells[0].Value.ToString());
+                    TypeEvenements.Set(numero, libelle, couleur.ToArgb(),(bool)row.Cells[2].Value,(bool)row.Cells[3].Value,(bool)row.Cells[4].Value, (bool)row.Cells[5].Value, (int)row.Cells[6].Value);
                 }
                 // Reached only when every row has been saved; this closes the dialog with OK.
                 this.DialogResult = DialogResult.OK;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 db.Close();
