@@ -193,6 +193,8 @@ namespace Visor
             // paramètres propres au wiegand
             if (ModeWiegand)
             {
+                chkParite1.Checked = false;
+                chkParite2.Checked = false;
                 if (TypeLec.DebutParite1 > 0)
                 {
                     chkParite1.Checked = true;
@@ -426,11 +428,12 @@ namespace Visor
   
             if (!ChargementEnCours)
             {
-                // Only types 1 to 3 are recomputed after a length change. Cells past the new
+                // Types 1 to 4 are recomputed after a length change. Cells past the new
                 // length have been cleared by UpdateCellules.
                 MiseAJourValeurs(1);
                 MiseAJourValeurs(2);
                 MiseAJourValeurs(3);
+                MiseAJourValeurs(4);
             }
         }
 
@@ -538,7 +541,7 @@ namespace Visor
             }
 
             // si la valeur dépasse le nombre de bits du matériel: erreur!
-            if (value > TypeLec.NombreBits)
+            if (value > TypeLec.NombreBits || value < 0)
             {
                 lstParametres.Rows[rowIndex].Cells[columnIndex].Value = oldValue.ToString();
                 return;
