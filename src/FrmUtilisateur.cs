@@ -1435,6 +1435,8 @@ namespace Visor
 				catch (Exception e)
 				{
 					Console.WriteLine(e.ToString());
+					MessageBox.Show(e.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					btnOK.Enabled = false;
 				}
 			}
 
@@ -1447,9 +1449,8 @@ namespace Visor
 
 			if (lstMouvements.RowCount > 0)
 			{
-				// Because rows are newest first, the last row shown is the oldest of the 50
-				// loaded, not the latest pass.
-				txtPresence.Text += " - " + Langues.GetTraduction("strDernierPassage") + " " + lstMouvements.Rows[lstMouvements.RowCount - 1].Cells[0].Value.ToString();
+				// Because rows are newest first, row 0 is the latest pass.
+				txtPresence.Text += " - " + Langues.GetTraduction("strDernierPassage") + " " + lstMouvements.Rows[0].Cells[0].Value.ToString();
 			}
 
 			UpdateControlsGroupe();
@@ -1499,7 +1500,7 @@ namespace Visor
 				Utilisateur.Identifiants = GetListeIdentifiants();
 
 				// Index 0 marks a new user; a fresh id is taken from the database before the
-				// INSERT, and it is kept even if the INSERT fails.
+				// INSERT, and it is reset to 0 if the INSERT fails.
 				if (Utilisateur.Index == 0)
 				{
 					Utilisateur.Index = db.GetIndexUtilisateur();
@@ -1518,6 +1519,7 @@ namespace Visor
 					{
 						// On a failed write the dialog stays open with no DialogResult, and
 						// badges, photo and the controller refresh are skipped.
+						Utilisateur.Index = 0;
 						return;
 					}
 
@@ -1559,6 +1561,8 @@ namespace Visor
 			catch (Exception ex)
 			{
 				Console.WriteLine(ex.ToString());
+				MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			finally
@@ -1566,8 +1570,7 @@ namespace Visor
 				db.Close();
 			}
 
-			// Runs even when the save threw, since the catch only logs; the dialog still closes
-			// with OK.
+			// Runs only when the save did not throw; the dialog then closes with OK.
 			srvCommunication.MajCentrales();
 
 			DialogResult = DialogResult.OK;
