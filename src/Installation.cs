@@ -93,11 +93,7 @@ namespace Visor
 			mdlDatabase bd = new mdlDatabase(Parametres.CheminBaseInstallations);
 			try
 			{
-				if(bd.RequeteBase("UPDATE Installations SET Libelle = '" + Echappe(Libelle) + "',Distante = " + ((Distante)?1:0) + ",Authentification = " + Authentification + ",Login = '" + Echappe(Login) + "',MotDePasse = '" + Echappe(Password) + "' WHERE IdInstallation = " + Index))
-				{
-					Index = bd.GetIndex("Installations", "IdInstallation");
-					Parametres.IncIndexInstallation();
-				}		
+				bd.RequeteBase("UPDATE Installations SET Libelle = '" + Echappe(Libelle) + "',Distante = " + ((Distante)?1:0) + ",Authentification = " + Authentification + ",Login = '" + Echappe(Login) + "',MotDePasse = '" + Echappe(Password) + "' WHERE IdInstallation = " + Index);
 			}
 			catch (Exception ex)
 			{
