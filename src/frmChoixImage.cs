@@ -222,7 +222,8 @@ namespace Visor
 		{
 			if (lstImages.SelectedItems.Count > 0)
 			{
-				SauvegardeImages();
+				if (!SauvegardeImages())
+					return;
 				ImagePlan = (ImagePlan)lstImages.SelectedItems[0].Tag;
 				this.DialogResult = DialogResult.OK;
 			}
@@ -230,10 +231,10 @@ namespace Visor
 
 		/// <summary>
 		/// New images (Index 0) are inserted and get their database id back, renamed items are
-		/// updated, and removed images are deleted. Any failure stops the remaining steps silently,
-		/// but the connection is always closed.
+		/// updated, and removed images are deleted. Any failure stops the remaining steps, is shown
+		/// and returns false, so the dialog stays open, but the connection is always closed.
 		/// </summary>
-		void SauvegardeImages()
+		bool SauvegardeImages()
 		{
 			mdlDatabase db = new mdlDatabase();
 			try
@@ -265,12 +266,16 @@ namespace Visor
 					ImagesPlans.RemoveAt(planImageASuppr);
 				}
 			}
-			catch
-			{ }
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+				return false;
+			}
 			finally
 			{
 				db.Close();
 			}
+			return true;
 		}
 
 		/// <summary>
@@ -279,7 +284,8 @@ namespace Visor
 		/// </summary>
 		private void btnAucune_Click(object sender, EventArgs e)
 		{
-			SauvegardeImages();
+			if (!SauvegardeImages())
+				return;
 			ImagePlan = new ImagePlan();
 			this.DialogResult = DialogResult.OK;
 		}
@@ -288,7 +294,8 @@ namespace Visor
 		{
 			if (lstImages.SelectedItems.Count > 0)
 			{
-				SauvegardeImages();
+				if (!SauvegardeImages())
+					return;
 				ImagePlan = (ImagePlan)lstImages.SelectedItems[0].Tag;
 				this.DialogResult = DialogResult.OK;
 			}
