@@ -404,6 +404,7 @@ namespace Visor
             }
             else
             {
+                if (Res != null) this.Res.Close();
                 InsertParam(param, ValDefaut);
                 return ValDefaut;
             }
@@ -430,6 +431,7 @@ namespace Visor
 
             this.Requete("SELECT Version FROM Version");
             if (this.Read()) versionBase = this.GetInt("Version");
+            if (Res != null) this.Res.Close();
 
             if (versionBase == 1) //Version 1.1
             {
@@ -786,7 +788,12 @@ namespace Visor
         public void UpdateCompteur(int index)
         {
             this.Requete("SELECT * FROM Compteurs WHERE IdCompteur = " + index);
-            if (this.Read()) UpdateCompteur(index, this.GetInt("Valeur"), this.GetInt("IdCompteurCentrale"), this.GetInt("IdCentrale"));
+            if (this.Read())
+            {
+                int valeur = this.GetInt("Valeur"), indexCompteurCentrale = this.GetInt("IdCompteurCentrale"), indexCentrale = this.GetInt("IdCentrale");
+                this.Res.Close();
+                UpdateCompteur(index, valeur, indexCompteurCentrale, indexCentrale);
+            }
         }
 
         public void UpdateCompteur(int index, int valeur, int indexCompteurCentrale, int indexCentrale)
