@@ -118,7 +118,7 @@ namespace Visor
                 db.Requete("SELECT Evenements.*, Lecteurs.Libelle AS LibelleLecteur,Lecteurs.Etat AS EtatLecteur,Centrales.Libelle AS LibelleCentrale,Groupes.Libelle AS LibelleGroupe" +
                             " FROM (Groupes RIGHT JOIN (Centrales INNER JOIN Evenements ON Centrales.[IdCentrale] = Evenements.[IdCentrale]) ON Groupes.[IdGroupe] = Evenements.[IdGroupe])" +
                             " LEFT JOIN Lecteurs ON Evenements.IdLecteur = Lecteurs.IdLecteur" +
-                            " WHERE IdEvenement > " + PtrEvenement);
+                            " WHERE IdEvenement > " + PtrEvenement + " ORDER BY Evenements.IdEvenement");
                 while (db.Read())
                 {
                     if (Arret) break;
