@@ -274,8 +274,8 @@ namespace Visor
 				try
 				{
 					// The first date of Filtre is parsed whatever Complement is, but the second
-					// date and the range mode are restored only when Complement is 2; the combo
-					// keeps index 0 in every other case, so a saved mode 1 reopens as mode 0.
+					// date is restored only when Complement is 2; the combo takes the saved mode
+					// either way.
 					if (Critere.Complement == 2)
 					{
 						string[] dates = Critere.Filtre.Split(',');
@@ -285,7 +285,10 @@ namespace Visor
 					}
 
 					else
-						DateDebut.Value = DateTime.Parse(Critere.Filtre);				
+					{
+						DateDebut.Value = DateTime.Parse(Critere.Filtre);
+						cboTypeDates.SelectedIndex = Critere.Complement;
+					}
 				}
 				catch {}
 			}
