@@ -71,6 +71,13 @@ namespace Visor
                 ListeOperateurs.Remove(temp);
                 this.Controls.Remove(temp);                
             }
+            else if (index == 0 && ListeOperateurs.Count > 0)
+            {
+                // The first condition has no operator above it, so the one below it goes.
+                ucOperateur temp = ListeOperateurs[0];
+                ListeOperateurs.Remove(temp);
+                this.Controls.Remove(temp);
+            }
         }
         public Point GetLocation()
         {
