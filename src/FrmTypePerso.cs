@@ -200,8 +200,8 @@ namespace Visor
                     chkParite1.Checked = true;
                     numDebutParite1.Value = TypeLec.DebutParite1;
                     numFinParite1.Value = TypeLec.FinParite1;
-                    // Parites packs parity 1 type in bit 0 and parity 2 type in bit 1, matching
-                    // line 712.
+                    // Parites packs parity 1 type in bit 0 and parity 2 type in bit 1, as
+                    // UpdateParites writes it.
                     cboTypeParite1.SelectedIndex = TypeLec.Parites & 1;
                 }
 
