@@ -97,6 +97,11 @@ namespace Visor.Tests
             Clic(fiche, "btnOK_Click");
             Assert.True(CentraleSimulee.Attendre(() => simulee.Controle("eeprom 64 2") == "0700"));
             Assert.Equal(7, Dossier.Valeur("SELECT Valeur AS N FROM Compteurs"));
+
+            // La saisie d'un compteur sur le plan refuse une valeur négative
+            var saisie = new FrmSaisie(TypesSaisie.Compteur, "Compteur", "-5", true);
+            Clic(saisie, "btnOK_Click");
+            Assert.NotEqual(DialogResult.OK, saisie.DialogResult);
         }
 
         [Fact]

@@ -75,6 +75,14 @@ namespace Visor.Tests
             Assert.Equal(1, Dossier.Valeur("SELECT COUNT(*) AS N FROM Photos WHERE IdUtilisateur = ?", fiche.Utilisateur.Index));
             Assert.Equal(fiche2.Utilisateur.Index, Dossier.Valeur("SELECT IdUtilisateur AS N FROM Identifiants WHERE IdIdentifiant = 1"));
 
+            // Deux passages de Martin : la fiche relue montre le dernier
+            db = new mdlDatabase();
+            int idBase = Dossier.Valeur("SELECT IdBase AS N FROM Utilisateurs WHERE Nom = 'Martin'");
+            db.RequeteBase("INSERT INTO Mouvements (DateMouvement,IdUtilisateur,IdLecteur) VALUES (?,?,?)", new DateTime(2020, 1, 1, 8, 0, 0), idBase, idLecteur);
+            db.RequeteBase("INSERT INTO Mouvements (DateMouvement,IdUtilisateur,IdLecteur) VALUES (?,?,?)", new DateTime(2020, 1, 2, 9, 0, 0), idBase, idLecteur);
+            db.Close();
+            Assert.EndsWith("02/01/2020 09:00:00", Champ<TextBox>(new FrmUtilisateur(fiche.Utilisateur.Index), "txtPresence").Text);
+
             // La liste : les deux, puis la recherche par nom
             var liste = new FrmUtilisateurs();
             liste.Show();
@@ -270,6 +278,13 @@ namespace Visor.Tests
             var relu = new FrmGroupe(id);
             Assert.True(Champ<RadioButton>(relu, "rdPlageHoraire").Checked);
             Assert.Equal("Bureau", Champ<ComboBox>(relu, "cboPlage").Text);
+
+            // Par lecteur, la plage renommée par son bouton reste celle du lecteur
+            Champ<RadioButton>(relu, "rdHorairesLecteurs").Checked = true;
+            Reponses(DialogResult.OK, () => Clic(relu, "btnVoirPlage_Click"),
+                Traite<FrmPlage>(p => { Champ<TextBox>(p, "txtLibelle").Text = "Bureaux"; Clic(p, "btnOK_Click"); }));
+            Clic(relu, "btnOK_Click");
+            Assert.Equal(3, Dossier.Valeur("SELECT Plage AS N FROM GroupeLecteurs WHERE IdGroupe = ? AND IdLecteur = ?", id, idLecteur));
 
             // Choix d'un groupe dans la liste ouverte par la fiche utilisateur
             var choix = new FrmGroupes();
