@@ -61,11 +61,11 @@ namespace Visor.Tests
                     combo.SelectedItem = item;
         }
 
-        int InsereAutomatisme(string action1, string action2, string actionContraire1)
+        int InsereAutomatisme(string action1, string action2, string actionContraire1, string actionContraire2 = "")
         {
             var db = new mdlDatabase();
             db.RequeteBase("INSERT INTO Automatismes (Libelle,IdAutomatismeCentrale,Actif,Condition1,Condition2,Condition3,Condition4,Operateur1,Operateur2,Operateur3,Action1,Action2,ActionContraire1,ActionContraire2,IdCentrale,Etat) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
-                           "Blocage", 1, 1, "05000A0100000000", "", "", "", 255, 255, 255, action1, action2, actionContraire1, "", idCentrale, 0);
+                           "Blocage", 1, 1, "05000A0100000000", "", "", "", 255, 255, 255, action1, action2, actionContraire1, actionContraire2, idCentrale, 0);
             int id = db.GetIndex("Automatismes", "IdAutomatisme");
             db.Close();
             return id;
@@ -125,7 +125,7 @@ namespace Visor.Tests
         [Fact]
         public void UneTroisiemeActionEstRefuseeMemeSurUneRegleRelue()
         {
-            int id = InsereAutomatisme("070002000100", "080001000300", "");
+            int id = InsereAutomatisme("070002000100", "080001000300", "070002000000", "080001000000");
             var noeud = new TreeNode("Blocage") { Tag = id };
             noeudAutomatismes.Nodes.Add(noeud);
 
@@ -133,6 +133,25 @@ namespace Visor.Tests
             Assert.Equal(2, Champ<ucListe>(fenetre, "ucActions").ActionCount);
             Assert.False(Champ<Button>(fenetre, "btnAction").Enabled);
             Assert.True(Champ<Button>(fenetre, "btnAjouterCondition").Enabled);
+            // De même pour une troisième action contraire
+            Assert.Equal(2, Champ<ucListe>(fenetre, "ucActionsContraires").ActionCount);
+            Assert.False(Champ<Button>(fenetre, "btnActionsContraires").Enabled);
+        }
+
+        [Fact]
+        public void LaPremiereConditionSupprimeeEmporteSonOperateur()
+        {
+            var conditions = Champ<ucListe>(new FrmAutomatisme(null, noeudAutomatismes), "ucConditions");
+            var premiere = new ucCondition(idCentrale, 0);
+            conditions.AjouteCondition(premiere);
+            conditions.AjouteCondition(new ucCondition(idCentrale, 0), TypesOperateur.Et);
+            conditions.AjouteCondition(new ucCondition(idCentrale, 0), TypesOperateur.Ou);
+
+            // Supprimée depuis sa fiche : restent deux conditions jointes par le second opérateur
+            Appelle(conditions, "condition_ElementDeleted", premiere);
+            Assert.Equal(2, conditions.ConditionCount);
+            Assert.Equal((int)TypesOperateur.Ou, conditions.GetOperateur(1));
+            Assert.Equal(255, conditions.GetOperateur(2));
         }
 
         [Fact]

@@ -94,6 +94,8 @@ namespace Visor.Tests
                 lecteur.Texte = "Porte d'entrée";
                 editeur.Close();
             }
+            // Le lecteur par défaut, inséré à la première fermeture, garde ses évènements en bas à droite
+            Assert.Equal((int)ContentAlignment.BottomRight, Dossier.Valeur("SELECT PositionFrmEvenement AS N FROM ElementsPlans WHERE IdPlan = 0 AND Type = 'Lecteur'"));
 
             using (var editeur = new FrmEditionSynoptique())
             {
