@@ -31,9 +31,10 @@ namespace Visor
         private List<int> ListeIndex = new List<int>();
 
         /// <summary>
-        /// Value written to the Version table at the end of MiseAJourDatabase.
+        /// Value written to the Version table at the end of MiseAJourDatabase: version 1 once
+        /// migrated to 1.1 is version 2.
         /// </summary>
-        const int VersionActuelleBase = 1;
+        const int VersionActuelleBase = 2;
 
         public bool Open;
 

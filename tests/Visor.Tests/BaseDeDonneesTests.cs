@@ -28,6 +28,15 @@ namespace Visor.Tests
         }
 
         [Fact]
+        public void LaMiseAJourDUneBaseAJourNeSeRejouePas()
+        {
+            var db = new mdlDatabase();
+            Assert.Empty(Prive.Reponses(DialogResult.OK, () => { db.MiseAJourDatabase(); db.MiseAJourDatabase(); }));
+            db.Close();
+            Assert.Equal(2, Dossier.Valeur("SELECT Version AS N FROM Version"));
+        }
+
+        [Fact]
         public void UneInsertionParametreeSeRelit()
         {
             var db = new mdlDatabase();
