@@ -905,9 +905,8 @@ namespace Visor
       btnQuitter.Enabled = Droits.IsAutorized("FermetureLogiciel");
       btnModifierMdp.Visible = CurrentInstallation.Gestionnaire.DroitChangerMdp;
       lblGestionnaire.Text = CurrentInstallation.Gestionnaire.ToString();
-      // NotifyIcon.Text is limited to 63 characters on .NET Framework, so the window title must
-      // stay within that length.
-      notifyIcon1.Text = Text;
+      // NotifyIcon.Text is limited to 63 characters, so a longer window title is cut.
+      notifyIcon1.Text = Text.Length > 63 ? Text.Substring(0, 63) : Text;
 
       Update();
     }

@@ -194,6 +194,8 @@ namespace Visor.Tests
             db.RequeteBase("INSERT INTO Gestionnaires (Nom,Prenom,Mdp,DoitChangerMdp,DroitChangerMdp,Interdit,DebutValidite,FinValidite,IdProfil) VALUES (?,?,?,?,?,?,?,?,?)", "Accueil", "", "hall", 0, 0, 0, new DateTime(2000, 1, 1), new DateTime(2000, 1, 1), profil);
             db.Close();
 
+            // Un libellé qui fait passer le titre au-delà des 63 caractères de l'icône de notification
+            CurrentInstallation.Installation.Libelle = "Bâtiment administratif principal du site de Lyon";
             Dossier.Session("Administrateur", "admin");
             var main = new MDIMain();
             try
