@@ -379,23 +379,20 @@ namespace Visor
             {
                 try
                 {
-                    // The password check happens inside the try, so an error while checking is
-                    // only logged and the removal below still runs.
                     if (!VerifieMotDePasseAdmin())
                     {
                         return;
                     }
 
                     SuppressionInstallation(GetCurrentInstallation());
+                    // The list item is removed only once the deletion went through.
+                    lstInstallations.Items[GetSelectedItem().Index].Remove();
+                    UpdateControls();
                 }
                 catch (Exception ex)
                 {
-                    Console.WriteLine(ex.ToString());
+                    MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                // The list item is removed even if the deletion threw. It is kept only when the
-                // user cancels or gives a wrong password.
-                lstInstallations.Items[GetSelectedItem().Index].Remove();
-                UpdateControls();
             }
         }
 
