@@ -559,10 +559,9 @@ namespace Visor
                             Ids = new Identifiants(BDD.GetIdentifiants());
                         }
 
-                        BDD.Requete(RequeteActuelle);
-                        // Cleared before reading so that any non-empty value seen inside the loop
-                        // must be a newer query.
-                        RequeteActuelle = "";
+                        // Taken and cleared in one step so that any non-empty value seen inside
+                        // the loop must be a newer query.
+                        BDD.Requete(Interlocked.Exchange(ref RequeteActuelle, ""));
                         while(BDD.Read())
                         {
                             if(RequeteActuelle != "" || formClosing)
