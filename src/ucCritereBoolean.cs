@@ -11,10 +11,14 @@ namespace Visor
 
     protected override void ChargementCritere()
     {
+      Libelle.Text = Langues.GetTraduction("strCritereBoolean") + " " + this.Critere.Libelle;
       if (this.Critere.Filtre != "")
       {
-        Libelle.Text = Langues.GetTraduction("strCritereBoolean") + " " + this.Critere.Libelle;
         LnkCritere.Text = Langues.GetOuiNon(this.Critere.Filtre == "1");
+      }
+      else
+      {
+        LnkCritere.Text = Langues.GetTraduction("strNonDefini");
       }
     }
 
