@@ -484,10 +484,10 @@ namespace Visor
 				if (filtre != "")
 					filtre += ",";
 
-				// Each entry is saved as "type;text", e.g. "0;ABC,2;XY"; a comma inside a text
-				// would split it into two entries on reload, since ChargementTextes splits Filtre
-				// on ',' before each part reaches CritereTexte.
-				filtre += ct.Type.ToString() + ";" + ct.Texte;
+				// Each entry is saved as "type;text", e.g. "0;ABC,2;XY"; a comma inside a text is
+				// saved as CritereTexte.Virgule, since Filtre is split on ',' before each part
+				// reaches CritereTexte.
+				filtre += ct.Type.ToString() + ";" + ct.Texte.Replace(",", CritereTexte.Virgule);
 			}
 
 			return filtre;

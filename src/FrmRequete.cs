@@ -609,13 +609,18 @@ namespace Visor
     }
     public class CritereTexte
     {
+        /// <summary>
+        /// Stands for a comma of the text in a saved filter, whose entries are separated by commas.
+        /// </summary>
+        public const string Virgule = "\u001F";
+
         public CritereTexte(string critere)
         {
-            string[] param = critere.Split(new char[] { ';' });
+            string[] param = critere.Split(new char[] { ';' }, 2);
             try
             {
                 Type = int.Parse(param[0]);
-                Texte = (Type == 3 ? "" : param[1]);
+                Texte = (Type == 3 ? "" : param[1].Replace(Virgule, ","));
             }
             catch
             {
@@ -638,12 +643,12 @@ namespace Visor
 
         public static string Parse(string critere)
         {
-            string[] param = critere.Split(new char[] { ';' });
+            string[] param = critere.Split(new char[] { ';' }, 2);
             string req;
             try
             {
                 int type = int.Parse(param[0]);
-                req = GetType(type) + (type == 3 ? "" : "\"" + param[1] + "\"");
+                req = GetType(type) + (type == 3 ? "" : "\"" + param[1].Replace(Virgule, ",") + "\"");
             }
             catch
             {
@@ -666,11 +671,11 @@ namespace Visor
         }
         public static string GetRequeteSQL(string critere, string champ)
         {
-            string[] param = critere.Split(new char[] { ';' });
+            string[] param = critere.Split(new char[] { ';' }, 2);
             string req;
             try
             {
-                string texte = EchappeTexte(param[1]);
+                string texte = EchappeTexte(param[1].Replace(Virgule, ","));
                 switch (int.Parse(param[0]))
                 {
                     case 0:

@@ -574,7 +574,7 @@ namespace Visor
           {
             if (cell.Visible)
             {
-              xmlWriter.WriteElementString(Columns[cell.ColumnIndex].HeaderText, cell.Value.ToString());
+              xmlWriter.WriteElementString(Columns[cell.ColumnIndex].HeaderText, Convert.ToString(cell.Value));
             }
           }
           xmlWriter.WriteEndElement();
@@ -627,7 +627,7 @@ namespace Visor
           {
             if (cell.Visible)
             {
-              worksheet.Cells[j, i] = cell.Value.ToString();
+              worksheet.Cells[j, i] = Convert.ToString(cell.Value);
               i++;
             }
           }
@@ -675,7 +675,7 @@ namespace Visor
       {
         if (cell.Visible)
         {
-          txt += GetTexte(cell.Value.ToString(), cell.ColumnIndex);
+          txt += GetTexte(Convert.ToString(cell.Value), cell.ColumnIndex);
         }
       }
       return txt;
@@ -719,9 +719,9 @@ namespace Visor
       int res = Columns[colonneIndex].HeaderText.Length;
       foreach (DataGridViewRow row in Rows)
       {
-        if (row.Cells[colonneIndex].Value.ToString().Length > res)
+        if (Convert.ToString(row.Cells[colonneIndex].Value).Length > res)
         {
-          res = row.Cells[colonneIndex].Value.ToString().Length;
+          res = Convert.ToString(row.Cells[colonneIndex].Value).Length;
         }
       }
       // The width is the longest header or cell text plus one, so columns keep at least one space
@@ -759,7 +759,7 @@ namespace Visor
               {
                 txt += ";";
               }
-              txt += cell.Value.ToString();
+              txt += Convert.ToString(cell.Value);
             }
           }
           sw.WriteLine(txt);
@@ -842,7 +842,7 @@ namespace Visor
         {
           if (cell.Visible)
           {
-            e.Graphics.DrawString(cell.Value.ToString(), new Font("Arial", 10, FontStyle.Regular),
+            e.Graphics.DrawString(Convert.ToString(cell.Value), new Font("Arial", 10, FontStyle.Regular),
               System.Drawing.Brushes.Black, GetX(cell.ColumnIndex), (IndexPage == 1 ? 55 : 40) + y * 15);
           }
         }
@@ -861,6 +861,9 @@ namespace Visor
 
     private void printDocument1_BeginPrint(object sender, PrintEventArgs e)
     {
+      // The preview has already run through the pages, so printing from it starts again at the
+      // first page.
+      this.IndexPage = 1;
       // The rows to print follow from the page range chosen in the dialog: FromPage 2 starts at
       // row 48, and ToPage 3 ends before row 144, capped at RowCount.
       this.PrintIndex = MaxEvenementsParPage * (this.printPreviewDialog1.Document.PrinterSettings.FromPage - 1);

@@ -180,6 +180,40 @@ namespace Visor.Tests
             }
         }
 
+        [Fact]
+        public void LeListingFiltreSurDesTextesAvecVirguleOuPointVirguleEtLesRelit()
+        {
+            var db = new mdlDatabase();
+            db.RequeteBase("INSERT INTO Utilisateurs (IdUtilisateur,Nom,Prenom) VALUES (?,?,?)", 1, "Dupont, Jean", "");
+            db.RequeteBase("INSERT INTO Utilisateurs (IdUtilisateur,Nom,Prenom) VALUES (?,?,?)", 2, "Dupontel", "");
+            db.Close();
+            using (var listing = new FrmListing())
+            {
+                var requetes = Champ<ucRequetes>(listing, "lstRequetes");
+                Requete requete = Enregistre(requetes, 1, "Par nom", Langues.GetTraduction("strNom"), f =>
+                {
+                    foreach (var texte in new[] { "Dupont, J", "A;B" })
+                    {
+                        Champ<ComboBox>(f, "cboTypeTexte").SelectedIndex = texte == "A;B" ? 2 : 0;
+                        Champ<TextBox>(f, "txtTexte").Text = texte;
+                        Clic(f, "btnAjouterTexte_Click");
+                    }
+                });
+
+                Assert.Empty(Reponses(DialogResult.OK, () => Clic(requetes, "btnExecuter_Click")));
+                Assert.Equal("Dupont, Jean", Assert.Single(requetes.Liste.Rows.Cast<DataGridViewRow>()).Cells["Nom_Texte"].Value);
+                // Relus : le critère affiché, puis sa fiche
+                using (var edition = new FrmRequete(requete, requetes.Liste.Columns))
+                {
+                    ucCritere critere = Assert.Single(Champ<ucCriteres>(edition, "lstCriteres").ListeCriteres);
+                    string[] attendus = { CritereTexte.GetType(0) + "\"Dupont, J\"", CritereTexte.GetType(2) + "\"A;B\"" };
+                    Assert.Equal(string.Join("\n", attendus), Champ<LinkLabel>(critere, "LnkCritere").Text);
+                    using (var fiche = new FrmCriteresRequete(critere.Critere))
+                        Assert.Equal(attendus, Champ<ListBox>(fiche, "lstTextes").Items.Cast<object>().Select(i => i.ToString()));
+                }
+            }
+        }
+
         /// <summary>
         /// Requête de l'historique sur toutes les natures, enregistrée comme le fait FrmRequete
         /// </summary>
@@ -190,36 +224,58 @@ namespace Visor.Tests
             return Enregistre(requetes, 0, "Tout", Langues.GetTraduction("strEvenement"), f => Appelle(f, "lnkSelectionnerTout_LinkClicked", null, null)).Index;
         }
 
+        /// <summary>
+        /// Pages dessinées par l'impression de la grille, chacune en PNG
+        /// </summary>
+        static List<byte[]> Pages(ucDataGridView liste, PrintDocument document)
+        {
+            Appelle(liste, "printDocument1_BeginPrint", document, new PrintEventArgs());
+            var pages = new List<byte[]>();
+            bool suite;
+            do
+                using (var image = new Bitmap(1100, 850))
+                using (var png = new MemoryStream())
+                {
+                    using (Graphics g = Graphics.FromImage(image))
+                    {
+                        var page = new PrintPageEventArgs(g, new Rectangle(0, 0, 1100, 850), new Rectangle(0, 0, 1100, 850), null);
+                        Appelle(liste, "printDocument1_PrintPage", document, page);
+                        suite = page.HasMorePages;
+                    }
+                    image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                    pages.Add(png.ToArray());
+                }
+            while (suite && pages.Count < 5);
+            return pages;
+        }
+
         [Fact]
-        public void LImpressionMetQuaranteHuitLignesParPageAvecLEnteteEnPremierePage()
+        public void LImpressionMetQuaranteHuitLignesParPageEtSeRefaitDepuisLApercuCelluleVideComprise()
         {
             using (var historique = new FrmHistorique())
             {
                 var requetes = Champ<ucRequetes>(historique, "lstRequetes");
                 ucDataGridView liste = requetes.Liste;
+                // La sixième colonne sans valeur (null)
                 for (int i = 0; i < 60; i++)
-                    liste.Rows.Add("01/01/2024", "08:00", "Passage", "Hall", "Lecteur " + i, "", "", "", "");
+                    liste.Rows.Add("01/01/2024", "08:00", "Passage", "Hall", "Lecteur " + i, null, "", "", "");
                 // Ce que fait Impression avant l'aperçu, qui demande une imprimante
                 PrintDocument document = Champ<PrintDocument>(liste, "printDocument1");
                 document.PrinterSettings.FromPage = 1;
                 document.PrinterSettings.ToPage = 2;
                 Champ<PrintPreviewDialog>(liste, "printPreviewDialog1").Document = document;
-                Appelle(liste, "printDocument1_BeginPrint", document, new PrintEventArgs());
 
-                var pages = new List<bool>();
-                using (var image = new Bitmap(1100, 850))
-                using (Graphics g = Graphics.FromImage(image))
-                    do
-                    {
-                        var page = new PrintPageEventArgs(g, new Rectangle(0, 0, 1100, 850), new Rectangle(0, 0, 1100, 850), null);
-                        Appelle(liste, "printDocument1_PrintPage", document, page);
-                        pages.Add(page.HasMorePages);
-                    } while (pages.Last() && pages.Count < 5);
-
-                Assert.Equal(new[] { true, false }, pages);
+                List<byte[]> apercu = Pages(liste, document);
+                Assert.Equal(2, apercu.Count);
                 Assert.Equal(60, Champ<int>(liste, "PrintIndex"));
                 // Colonnes placées à la première page, les unes après les autres
                 Assert.True((int)liste.Columns["Nature_Nature"].Tag > (int)liste.Columns["HeureEvenement_Heure"].Tag);
+                // L'impression lancée depuis l'aperçu dessine les mêmes pages
+                Assert.Equal(apercu, Pages(liste, document));
+
+                string fichier = Path.Combine(Dossier.Preparer(), "Grille" + Guid.NewGuid().ToString("N") + ".txt");
+                Assert.Contains(Langues.GetTraduction("strSuccesExportation"), Assert.Single(Reponses(DialogResult.OK, () => liste.Exportation(0, fichier, "", false))));
+                Assert.Equal(61, File.ReadAllLines(fichier).Length);
             }
         }
 
